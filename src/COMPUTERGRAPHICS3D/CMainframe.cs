@@ -7,7 +7,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
-using static WELRENEX.COpenTKControl;
 using System.Windows.Input;
 using System.Xml.Linq;
 using COMPUTERGRAPHICS3D;
@@ -1053,7 +1052,7 @@ namespace COMPUTERGRAPHICS3D
         private void DrawBitmap(Bitmap bmp, float x, float y)
         {
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
             // Locking as Format32bppArgb gives bytes in B, G, R, A order in memory, which matches
             // PixelFormat.Bgra with UnsignedByte.
             BitmapData data = bmp.LockBits(new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
@@ -1620,12 +1619,12 @@ namespace COMPUTERGRAPHICS3D
                 // test.
                 foreach (var node in CND1._Nodes)
                 {
-                    if (!st__2 && Vector3.DistanceSquared(node.Coordinates, sc2) < 1e-6f)
+                    if (!st__2 && (node.Coordinates - sc2).LengthSquared < 1e-6f)
                     {
                         st2 = node.Scoords;
                         st__2 = true;
                     }
-                    if (!et__2 && Vector3.DistanceSquared(node.Coordinates, ec2) < 1e-6f)
+                    if (!et__2 && (node.Coordinates - ec2).LengthSquared < 1e-6f)
                     {
                         et2 = node.Scoords;
                         et__2 = true;
@@ -1741,12 +1740,12 @@ namespace COMPUTERGRAPHICS3D
 
                 foreach (var node in CND1._Nodes)
                 {
-                    if (!st__ && Vector3.DistanceSquared(node.Coordinates, sc) < 1e-6f)
+                    if (!st__ && (node.Coordinates - sc).LengthSquared < 1e-6f)
                     {
                         st = node.Scoords;
                         st__ = true;
                     }
-                    if (!et__ && Vector3.DistanceSquared(node.Coordinates, ec) < 1e-6f)
+                    if (!et__ && (node.Coordinates - ec).LengthSquared < 1e-6f)
                     {
                         et = node.Scoords;
                         et__ = true;

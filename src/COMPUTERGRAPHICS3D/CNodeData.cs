@@ -2,7 +2,7 @@ using OpenTK;
 using WELRENEX;
 using System.Collections.Generic;
 using System.Linq;
-using static WELRENEX.CMainframe;
+using static COMPUTERGRAPHICS3D.CMainframe;
 
 namespace COMPUTERGRAPHICS3D
 {

@@ -4,7 +4,7 @@ using WELRENEX.IFC;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static WELRENEX.CMainframe;
+using static COMPUTERGRAPHICS3D.CMainframe;
 
 namespace COMPUTERGRAPHICS3D
 {

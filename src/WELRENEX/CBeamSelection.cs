@@ -138,12 +138,12 @@ namespace WELRENEX
                     // 1e-6, not by node number. The loop stops once both ends are found.
                     foreach (var nd in ACND._Nodes)
                     {
-                        if (!startfound && Vector3.DistanceSquared(nd.Coordinates, bm.Startcord) < 1e-6f)
+                        if (!startfound && (nd.Coordinates - bm.Startcord).LengthSquared < 1e-6f)
                         {
                             scoStartNode = nd.Scoords;
                             startfound = true;
                         }
-                        if (!endfound && Vector3.DistanceSquared(nd.Coordinates, bm.Endcord) < 1e-6f)
+                        if (!endfound && (nd.Coordinates - bm.Endcord).LengthSquared < 1e-6f)
                         {
                             scoEndNode = nd.Scoords;
                             endfound = true;

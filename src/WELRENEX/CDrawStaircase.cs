@@ -310,7 +310,7 @@ namespace WELRENEX
         {
             // Any node within 0.001 of the coordinate is reused, so stringer ends and tread ends
             // that meet existing nodes are not duplicated. The first match wins.
-            CNodeData existingNode = this._MF1.CND1.MGetallnode().FirstOrDefault((CNodeData n) => Vector3.Distance(n.Coordinates, coordinate) < 0.001f);
+            CNodeData existingNode = this._MF1.CND1.MGetallnode().FirstOrDefault((CNodeData n) => (n.Coordinates - coordinate).Length < 0.001f);
             if (existingNode != null)
             {
                 return existingNode;
@@ -319,7 +319,7 @@ namespace WELRENEX
             this._MF1.CND1.MAddnodeinlist(referenceNode.Site, referenceNode.Zone, referenceNode.Deptname, referenceNode.StructureName, coordinate, Vector3.Zero, false, true);
             // The new node is located again by its coordinate. The result can be null, which is
             // why callers check before creating beams.
-            return this._MF1.CND1.MGetallnode().FirstOrDefault((CNodeData n) => Vector3.Distance(n.Coordinates, coordinate) < 0.001f);
+            return this._MF1.CND1.MGetallnode().FirstOrDefault((CNodeData n) => (n.Coordinates - coordinate).Length < 0.001f);
         }
 
         #endregion

@@ -10,7 +10,7 @@ using Xbim.Ifc;
 using Xbim.IO.Memory;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
-using WELRENEX.COMPUTERGRAPHICS3D;
+using COMPUTERGRAPHICS3D;
 
 namespace WELRENEX
 {

@@ -8,7 +8,7 @@ using System.IO;
 
 using WELRENEX.Models;
 using WELRENEX.ATOP;
-using WELRENEX.COMPUTERGRAPHICS3D;
+using COMPUTERGRAPHICS3D;
 
 namespace WELRENEX
 {

@@ -46,7 +46,7 @@ namespace WELRENEX
                 GL.LightModel(LightModelParameter.LightModelTwoSide, 1);
 
                 GL.Enable(EnableCap.Blend);
-                GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
                 // With depth writes off, a translucent face drawn first does not hide faces drawn
                 // after it.
                 GL.DepthMask(false); // Disable depth writing

@@ -120,7 +120,7 @@ namespace WELRENEX
         {
             // Enable alpha blending for transparency
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
             // Disable depth write while drawing the transparent plates
             GL.DepthMask(false);

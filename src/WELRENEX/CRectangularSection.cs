@@ -47,7 +47,7 @@ namespace WELRENEX
                 GL.LightModel(LightModelParameter.LightModelTwoSide, 1);
 
                 GL.Enable(EnableCap.Blend);
-                GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
                 // Depth writes are off so boxes behind a translucent box still show.
                 GL.DepthMask(false);

@@ -101,7 +101,7 @@ namespace WELRENEX
         {
             foreach (var n in nodes)
             {
-                if (Vector3.Distance(n.Coordinates, target) < tol)
+                if ((n.Coordinates - target).Length < tol)
                     return n;
             }
             return null;

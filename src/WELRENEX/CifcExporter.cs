@@ -96,7 +96,7 @@ namespace WELRENEX
                         c.ContextType = "Model";
                         c.CoordinateSpaceDimension = 3;
                         c.Precision = 1e-5;
-                        c.WorldCoordinateSystem = model.Instances.New<IfcAxis2Placement3D>();
+                        c.WorldCoordinateSystem = model.Instances.New<IfcAxis2Placement3D>(a => a.Location = model.Instances.New<IfcCartesianPoint>(pt => pt.SetXYZ(0, 0, 0)));
                     });
                     // Every Body representation refers to this context, so it must be added to the
                     // project before the elements are exported.

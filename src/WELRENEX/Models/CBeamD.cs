@@ -1,0 +1,34 @@
+// SKELETON: signatures only, to be replaced by the real class.
+using System.Collections.Generic;
+using System.Drawing;
+using OpenTK;
+using COMPUTERGRAPHICS3D;
+using WELRENEX;
+namespace WELRENEX.Models
+{
+    public class CBeamD
+    {
+        public int ID { get; set; }
+        public string SITE { get; set; }
+        public string ZONE { get; set; }
+        public string DEPARTMENTNAME { get; set; }
+        public string STRUCTURENAME { get; set; }
+        public string BeamName { get; set; }
+        public string StartNode { get; set; }
+        public string EndNode { get; set; }
+        public string SECTIONNAME { get; set; }
+        public string PROFILETYPE { get; set; }
+        public string MATERIALNAME { get; set; }
+        public string BETAVALUE { get; set; }
+        public string VIEWPROFILE { get; set; }
+        public string BEAMSELECTIONSTS { get; set; }
+        public string SRELEASES { get; set; }
+        public string ERELEASES { get; set; }
+        public string D { get; set; }
+        public string BF { get; set; }
+        public string TF { get; set; }
+        public string TW { get; set; }
+        public string SOFFSET { get; set; }
+        public string EOFFSET { get; set; }
+    }
+}
