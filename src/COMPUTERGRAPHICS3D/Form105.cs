@@ -11,5 +11,9 @@ namespace COMPUTERGRAPHICS3D
         public OpenTK.Vector3 endOffset;
         public Form118 _F118 { get; set; }
         public Form124 _F124 { get; set; }
+        public string ProfileType => "";
+        public string SectionName => "";
+        public string MaterialName => "";
+        public string BetaAngle => "0";
     }
 }

@@ -17,6 +17,8 @@ namespace WELRENEX
         public List<CNodeData> _newnodelist { get; set; } = new List<CNodeData>();
         public CNodeData _TargetNode { get; set; }
         public void MIntialize(CMainframe AMF1) { }
+        public void MCopybeam(string Abeamnames, float AoffsetX, float AoffsetY, float AoffsetZ, int Anumcopies) { }
+        public void MCopyselectedbeams(float AoffsetX, float AoffsetY, float AoffsetZ, int Anumcopies) { }
         public void MCopy() { }
         public CNodeData FindNodeByCoordinates(Vector3 ACoords) { return null; }
     }

@@ -13,5 +13,9 @@ namespace WELRENEX
         public void MIntialize(CMainframe AMF1, Form104 AF104, Form106 AF106) { }
         public void DrawVertices(List<CVertexData> AVertices) { }
         public void MUpdateReleaseNodes() { }
+        public void MMovenodes(List<CNodeData> ANodes, Vector3 AOffset) { }
+        public void MCalculateMidNodes(int ASegments) { }
+        public void MDrawMidNodes() { }
+        public void MInsertNodes() { }
     }
 }
