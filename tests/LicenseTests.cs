@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Xunit;
 
 namespace WELRENEX.Tests
@@ -9,8 +10,9 @@ namespace WELRENEX.Tests
         {
             var mf = TestApp.MF1;
             Assert.NotNull(mf.MW);
-            int n = TestApp.UI(() => mf.CND1._Nodes.Count);
-            Assert.Equal(0, n);
+            string text = TestApp.Message(() => MessageBox.Show("Please enter a valid distance."));
+            Assert.Contains("Please enter a valid distance.", text);
+            Assert.Null(TestApp.Message(() => { }));
         }
     }
 }

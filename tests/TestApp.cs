@@ -53,6 +53,85 @@ namespace WELRENEX.Tests
             for (int i = 0; i < ACount; i++) Thread.Sleep(50);
         }
 
+        /// <summary>
+        /// Clicks a menu item of Form101 by its text path, e.g. Menu("Geometry", "Node").
+        /// </summary>
+        public static void Menu(params string[] APath) => UI(() => Item(APath).PerformClick());
+
+        public static ToolStripMenuItem Item(params string[] APath)
+        {
+            ToolStripItemCollection items = Form.MainMenuStrip != null ? Form.MainMenuStrip.Items : ((MenuStrip)Find(Form)).Items;
+            ToolStripMenuItem item = null;
+            foreach (var text in APath)
+            {
+                item = null;
+                foreach (ToolStripItem i in items)
+                    if (i is ToolStripMenuItem m && m.Text.Trim() == text) { item = m; break; }
+                items = item.DropDownItems;
+            }
+            return item;
+        }
+
+        static Control Find(Control AControl)
+        {
+            foreach (Control c in AControl.Controls) if (c is MenuStrip) return c;
+            return null;
+        }
+
+        /// <summary>The open form of the given type (MDI children included), or null.</summary>
+        public static T Open<T>() where T : Form => UI(() =>
+        {
+            foreach (Form f in Application.OpenForms) if (f is T t && !t.IsDisposed) return t;
+            return null;
+        });
+
+        /// <summary>
+        /// Raises a left click at window pixel (AX, AY) through the render window's mouse handlers,
+        /// on the render thread's side as OpenTK would (the handlers are called directly).
+        /// </summary>
+        public static void Click(float AX, float AY, OpenTK.Input.MouseButton AButton = OpenTK.Input.MouseButton.Left)
+        {
+            var mf = MF1;
+            var args = new OpenTK.Input.MouseButtonEventArgs((int)AX, (int)AY, AButton, true);
+            mf.MMouseclickdown(mf.MW, args);
+            mf.MMouseclickUp(mf.MW, new OpenTK.Input.MouseButtonEventArgs((int)AX, (int)AY, AButton, false));
+        }
+
+        /// <summary>
+        /// Starts an action on the UI thread that is expected to show a message box, closes the box
+        /// and returns its text (null when no box came up).
+        /// </summary>
+        public static string Message(Action AAction, int AMs = 5000)
+        {
+            var done = Form.BeginInvoke(AAction);
+            var end = DateTime.Now.AddMilliseconds(AMs);
+            while (DateTime.Now < end)
+            {
+                Form box = null;
+                UI(() => { foreach (Form f in Application.OpenForms) if (f.GetType().Name.Contains("MessageBox")) box = f; });
+                if (box != null)
+                {
+                    string text = UI(() => string.Join(" ", Texts(box)));
+                    UI(() => box.Close());
+                    Form.EndInvoke(done);
+                    return text;
+                }
+                if (done.IsCompleted) { Form.EndInvoke(done); return null; }
+                Thread.Sleep(20);
+            }
+            throw new TimeoutException();
+        }
+
+        static System.Collections.Generic.IEnumerable<string> Texts(Control AControl)
+        {
+            yield return AControl.Text;
+            // Mono's message box paints its text itself and keeps it in a private field.
+            foreach (var f in AControl.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+                if (f.FieldType == typeof(string)) yield return (string)f.GetValue(AControl);
+            foreach (Control c in AControl.Controls)
+                foreach (var t in Texts(c)) yield return t;
+        }
+
         public static void WaitFor(Func<bool> ACondition, int AMs = 20000)
         {
             var end = DateTime.Now.AddMilliseconds(AMs);
