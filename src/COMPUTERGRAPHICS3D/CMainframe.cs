@@ -1896,12 +1896,17 @@ namespace COMPUTERGRAPHICS3D
 
         public void MBeambetadisplay()
         {
+            CT1.BeginScreenText(MW.Width, MW.Height);
             IEnumerable<CBeamData> AllBeam = CBD1.MGetallbeam();
 
             foreach (CBeamData beam in AllBeam)
             {
-                Vector3 startLocation = (beam.Startcord + beam.Endcord)/4;
+                // A quarter along the beam, so the beta does not cover the beam number at the midpoint.
+                Vector3 startLocation = beam.Startcord + (beam.Endcord - beam.Startcord) / 4;
+                Vector3 screen = Vector3.Project(startLocation, 0, 0, Vpw, Vph, 0.0f, 1.0f, MVP);
+                CT1.MTextinput(beam.BetaV, new Font("Arial", 10, System.Drawing.FontStyle.Regular), System.Drawing.Color.Blue, screen.X, Vph - screen.Y);
             }
+            CT1.EndScreenText();
         }
         /// <summary>
         /// Both events raised in this class fill only X and Y in window pixels. Z is left at 0.
