@@ -439,6 +439,11 @@ namespace COMPUTERGRAPHICS3D
                 }
             }
 
+            // Counters continue from the loaded maxima, so the next copy does not repeat names.
+            CND1._nextID = CND1._Nodes.Select(n => n.ID).DefaultIfEmpty().Max();
+            CND1._nextNodeNo = CND1._Nodes.Select(n => n.Nodeno).DefaultIfEmpty().Max();
+            CBD1._nextID = CBD1._Beams.Select(b => b.ID).DefaultIfEmpty().Max();
+
             // fit camera
             CV1.MReciveCND1(CND1, this);
             CV1.MProjvolsize();
@@ -801,7 +806,7 @@ namespace COMPUTERGRAPHICS3D
                     {
                         startNode.StaircaseName = beam.StaircaseName;
                         // End nodes found by coordinate are added to the new-node list only once,
-                        // even when beams share ends. That list is then appended to CND1._Nodes.
+                        // even when beams share ends. MAddnodeinlist has already put them in CND1._Nodes.
                         if (!CBC1._newnodelist.Contains(startNode))
                         {
                             CBC1._newnodelist.Add(startNode); // Only if not already in the list
@@ -822,7 +827,6 @@ namespace COMPUTERGRAPHICS3D
                 }
 
                 CBD1._Beams.AddRange(CBC1._newbeamlist);
-                CND1._Nodes.AddRange(CBC1._newnodelist);
                 CBC1.Isbeamcopy = "No";
                 Gfn.MPrintnodelist();
                 
@@ -867,6 +871,7 @@ namespace COMPUTERGRAPHICS3D
             {
                 CCRS1.MDrawCircleSection();
             }
+            if (_drawMidNode) CE1.MDrawMidNodes();
 
             CDMNS1.MDrawtempline1();
             CDMNS1.MDrawTempVertexLine();

@@ -555,6 +555,8 @@ namespace COMPUTERGRAPHICS3D
             }
             // Re-initialize the Form102
             _F102 = new Form102(MF1);
+            MF1.CBD1.MInitialize(MF1, _F102);
+            MF1.CEF1.MInitialize(MF1, _F102, _F105);
 
             // Remove border
             _F102.FormBorderStyle = FormBorderStyle.None;

@@ -1,11 +1,10 @@
-// SKELETON: signatures only, to be replaced by the real class.
-using System.Collections.Generic;
-using System.Drawing;
-using OpenTK;
-using COMPUTERGRAPHICS3D;
-using WELRENEX;
 namespace WELRENEX.Models
 {
+    /// <summary>
+    /// Saved beam of the .str file. The property names are the JSON keys. StartNode, EndNode,
+    /// SOFFSET and EOFFSET hold "x,y,z" (invariant culture, optionally in parentheses); the
+    /// flags and sizes are text.
+    /// </summary>
     public class CBeamD
     {
         public int ID { get; set; }
