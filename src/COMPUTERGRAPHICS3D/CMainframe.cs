@@ -670,7 +670,7 @@ namespace COMPUTERGRAPHICS3D
                 {
                     switch (CBD1.CBS1._Methodselected)
                     {
-                        case "Select":
+                        // Not "Select": it reads the names in _Selectedbeams, which the clear empties.
                         case "SelectAll":
                         case "SelectDirection":
                         case "SelectBeamInRect":

@@ -264,6 +264,11 @@ namespace COMPUTERGRAPHICS3D
             {
                 _F105 = new Form105(MF1, _F118, _F124);
                 _F105.Name = "Form105";
+                // The holders set in Load would keep the disposed instance.
+                MF1._F105 = _F105;
+                MF1.CAB1.MInitialize(MF1, _F106, _F104, _F105);
+                MF1.CEF1.MInitialize(MF1, _F102, _F105);
+                MF1.CP1.MInitialize(MF1, _F105, _F125);
             }
             _F105.MdiParent = _F107;
             _F105.StartPosition = FormStartPosition.CenterParent;

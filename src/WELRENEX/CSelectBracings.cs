@@ -58,10 +58,10 @@ namespace WELRENEX
         public void GetBeamsParallelToXY()
         {
             _MF1._stsSelectBeamPoint = "No";
-            // Unlike the XZ and YZ selections, this one does not check InViewB, so it also selects
-            // members hidden from the view.
             foreach (var beam in _MF1.CBD1._Beams)
             {
+                if (_MF1._viewselecteddata && !beam.InViewB)
+                    continue;
                 float dx = Math.Abs(beam.Endcord.X - beam.Startcord.X);
                 float dy = Math.Abs(beam.Endcord.Y - beam.Startcord.Y);
                 float dz = Math.Abs(beam.Endcord.Z - beam.Startcord.Z);
