@@ -265,6 +265,7 @@ namespace WELRENEX
                 TreadWidth = sourceStaircase.TreadWidth,
                 TreadThickness = sourceStaircase.TreadThickness,
                 ClearWidth = sourceStaircase.ClearWidth,
+                ClearGap = sourceStaircase.ClearGap,
                 BetaAngle = sourceStaircase.BetaAngle,
                 SectionName = sourceStaircase.SectionName,
                 SectionProfile = sourceStaircase.SectionProfile,
