@@ -79,10 +79,10 @@ namespace WELRENEX.Tests
             Assert.Contains("Target node", ClickNode(1));
             Assert.Same(MF1.CND1._Nodes[0], MF1.ReferenceNode);
             Assert.Same(MF1.CND1._Nodes[1], MF1.CBC1._TargetNode);
+            TestApp.WaitFor(() => TestApp.UI(() => Get<Label>(f, "lblReference").Text == "N1" && Get<Label>(f, "lblTarget").Text == "N2"));
+            Assert.Null(MF1.selectednodeback);
             // With the pair picked, the copy goes on to its sources.
             Assert.Contains("Please select beams first.", Press(f, "btnCopy"));
-            Assert.Equal("N1", TestApp.UI(() => Get<Label>(f, "lblReference").Text));
-            Assert.Equal("N2", TestApp.UI(() => Get<Label>(f, "lblTarget").Text));
             TestApp.UI(() => f.Close());
         }
 

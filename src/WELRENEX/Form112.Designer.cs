@@ -49,7 +49,7 @@ namespace WELRENEX
             // 
             rbSelected.AutoSize = true;
             rbSelected.Checked = true;
-            rbSelected.Location = new Point(15, 15);
+            rbSelected.Location = new Point(10, 12);
             rbSelected.Name = "rbSelected";
             rbSelected.Size = new Size(113, 17);
             rbSelected.TabIndex = 0;
@@ -60,7 +60,7 @@ namespace WELRENEX
             // rbByName
             // 
             rbByName.AutoSize = true;
-            rbByName.Location = new Point(15, 40);
+            rbByName.Location = new Point(10, 37);
             rbByName.Name = "rbByName";
             rbByName.Size = new Size(70, 17);
             rbByName.TabIndex = 1;
@@ -70,16 +70,16 @@ namespace WELRENEX
             // 
             // txtNodeNames
             // 
-            txtNodeNames.Location = new Point(120, 39);
+            txtNodeNames.Location = new Point(100, 36);
             txtNodeNames.Name = "txtNodeNames";
-            txtNodeNames.Size = new Size(150, 20);
+            txtNodeNames.Size = new Size(135, 20);
             txtNodeNames.TabIndex = 2;
             txtNodeNames.Enabled = false;
             // 
             // label1
             // 
             label1.AutoSize = true;
-            label1.Location = new Point(15, 75);
+            label1.Location = new Point(10, 72);
             label1.Name = "label1";
             label1.Size = new Size(58, 13);
             label1.TabIndex = 3;
@@ -87,7 +87,7 @@ namespace WELRENEX
             // 
             // txtX
             // 
-            txtX.Location = new Point(120, 72);
+            txtX.Location = new Point(100, 69);
             txtX.Name = "txtX";
             txtX.Size = new Size(82, 20);
             txtX.TabIndex = 4;
@@ -96,7 +96,7 @@ namespace WELRENEX
             // label2
             // 
             label2.AutoSize = true;
-            label2.Location = new Point(15, 101);
+            label2.Location = new Point(10, 98);
             label2.Name = "label2";
             label2.Size = new Size(58, 13);
             label2.TabIndex = 5;
@@ -104,7 +104,7 @@ namespace WELRENEX
             // 
             // txtY
             // 
-            txtY.Location = new Point(120, 98);
+            txtY.Location = new Point(100, 95);
             txtY.Name = "txtY";
             txtY.Size = new Size(82, 20);
             txtY.TabIndex = 6;
@@ -113,7 +113,7 @@ namespace WELRENEX
             // label3
             // 
             label3.AutoSize = true;
-            label3.Location = new Point(15, 127);
+            label3.Location = new Point(10, 124);
             label3.Name = "label3";
             label3.Size = new Size(58, 13);
             label3.TabIndex = 7;
@@ -121,7 +121,7 @@ namespace WELRENEX
             // 
             // txtZ
             // 
-            txtZ.Location = new Point(120, 124);
+            txtZ.Location = new Point(100, 121);
             txtZ.Name = "txtZ";
             txtZ.Size = new Size(82, 20);
             txtZ.TabIndex = 8;
@@ -130,7 +130,7 @@ namespace WELRENEX
             // label4
             // 
             label4.AutoSize = true;
-            label4.Location = new Point(15, 153);
+            label4.Location = new Point(10, 150);
             label4.Name = "label4";
             label4.Size = new Size(86, 13);
             label4.TabIndex = 9;
@@ -138,7 +138,7 @@ namespace WELRENEX
             // 
             // txtCopies
             // 
-            txtCopies.Location = new Point(120, 150);
+            txtCopies.Location = new Point(100, 147);
             txtCopies.Name = "txtCopies";
             txtCopies.Size = new Size(82, 20);
             txtCopies.TabIndex = 10;
@@ -146,7 +146,7 @@ namespace WELRENEX
             // 
             // btnCopy
             // 
-            btnCopy.Location = new Point(107, 186);
+            btnCopy.Location = new Point(85, 183);
             btnCopy.Name = "btnCopy";
             btnCopy.Size = new Size(75, 23);
             btnCopy.TabIndex = 11;
@@ -158,7 +158,7 @@ namespace WELRENEX
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(289, 225);
+            ClientSize = new Size(245, 220);
             Controls.Add(btnCopy);
             Controls.Add(txtCopies);
             Controls.Add(label4);

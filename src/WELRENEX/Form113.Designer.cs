@@ -60,9 +60,9 @@ namespace WELRENEX
             // 
             gbMode.Controls.Add(rbStairs);
             gbMode.Controls.Add(rbBeams);
-            gbMode.Location = new Point(10, 6);
+            gbMode.Location = new Point(8, 6);
             gbMode.Name = "gbMode";
-            gbMode.Size = new Size(269, 42);
+            gbMode.Size = new Size(229, 42);
             gbMode.TabIndex = 0;
             gbMode.TabStop = false;
             gbMode.Text = "COPY";
@@ -82,7 +82,7 @@ namespace WELRENEX
             // rbStairs
             // 
             rbStairs.AutoSize = true;
-            rbStairs.Location = new Point(110, 17);
+            rbStairs.Location = new Point(100, 17);
             rbStairs.Name = "rbStairs";
             rbStairs.Size = new Size(63, 17);
             rbStairs.TabIndex = 2;
@@ -92,7 +92,7 @@ namespace WELRENEX
             // label5
             // 
             label5.AutoSize = true;
-            label5.Location = new Point(15, 60);
+            label5.Location = new Point(10, 60);
             label5.Name = "label5";
             label5.Size = new Size(76, 13);
             label5.TabIndex = 3;
@@ -100,18 +100,18 @@ namespace WELRENEX
             // 
             // txtBeamNames
             // 
-            txtBeamNames.Location = new Point(120, 57);
+            txtBeamNames.Location = new Point(100, 57);
             txtBeamNames.Name = "txtBeamNames";
-            txtBeamNames.Size = new Size(150, 20);
+            txtBeamNames.Size = new Size(135, 20);
             txtBeamNames.TabIndex = 4;
             // 
             // gbOffset
             // 
             gbOffset.Controls.Add(rbRefTarget);
             gbOffset.Controls.Add(rbOffset);
-            gbOffset.Location = new Point(10, 84);
+            gbOffset.Location = new Point(8, 84);
             gbOffset.Name = "gbOffset";
-            gbOffset.Size = new Size(269, 42);
+            gbOffset.Size = new Size(229, 42);
             gbOffset.TabIndex = 5;
             gbOffset.TabStop = false;
             gbOffset.Text = "OFFSET";
@@ -131,7 +131,7 @@ namespace WELRENEX
             // rbRefTarget
             // 
             rbRefTarget.AutoSize = true;
-            rbRefTarget.Location = new Point(110, 17);
+            rbRefTarget.Location = new Point(80, 17);
             rbRefTarget.Name = "rbRefTarget";
             rbRefTarget.Size = new Size(138, 17);
             rbRefTarget.TabIndex = 7;
@@ -141,7 +141,7 @@ namespace WELRENEX
             // label1
             // 
             label1.AutoSize = true;
-            label1.Location = new Point(15, 137);
+            label1.Location = new Point(10, 137);
             label1.Name = "label1";
             label1.Size = new Size(58, 13);
             label1.TabIndex = 8;
@@ -149,7 +149,7 @@ namespace WELRENEX
             // 
             // txtX
             // 
-            txtX.Location = new Point(120, 134);
+            txtX.Location = new Point(100, 134);
             txtX.Name = "txtX";
             txtX.Size = new Size(82, 20);
             txtX.TabIndex = 9;
@@ -158,7 +158,7 @@ namespace WELRENEX
             // label2
             // 
             label2.AutoSize = true;
-            label2.Location = new Point(15, 163);
+            label2.Location = new Point(10, 163);
             label2.Name = "label2";
             label2.Size = new Size(58, 13);
             label2.TabIndex = 10;
@@ -166,7 +166,7 @@ namespace WELRENEX
             // 
             // txtY
             // 
-            txtY.Location = new Point(120, 160);
+            txtY.Location = new Point(100, 160);
             txtY.Name = "txtY";
             txtY.Size = new Size(82, 20);
             txtY.TabIndex = 11;
@@ -175,7 +175,7 @@ namespace WELRENEX
             // label3
             // 
             label3.AutoSize = true;
-            label3.Location = new Point(15, 189);
+            label3.Location = new Point(10, 189);
             label3.Name = "label3";
             label3.Size = new Size(58, 13);
             label3.TabIndex = 12;
@@ -183,7 +183,7 @@ namespace WELRENEX
             // 
             // txtZ
             // 
-            txtZ.Location = new Point(120, 186);
+            txtZ.Location = new Point(100, 186);
             txtZ.Name = "txtZ";
             txtZ.Size = new Size(82, 20);
             txtZ.TabIndex = 13;
@@ -191,9 +191,9 @@ namespace WELRENEX
             // 
             // btnReference
             // 
-            btnReference.Location = new Point(15, 216);
+            btnReference.Location = new Point(10, 216);
             btnReference.Name = "btnReference";
-            btnReference.Size = new Size(150, 23);
+            btnReference.Size = new Size(140, 23);
             btnReference.TabIndex = 14;
             btnReference.Text = "PICK REFERENCE NODE";
             btnReference.UseVisualStyleBackColor = true;
@@ -202,17 +202,17 @@ namespace WELRENEX
             // lblReference
             // 
             lblReference.BorderStyle = BorderStyle.FixedSingle;
-            lblReference.Location = new Point(175, 217);
+            lblReference.Location = new Point(155, 217);
             lblReference.Name = "lblReference";
-            lblReference.Size = new Size(95, 20);
+            lblReference.Size = new Size(80, 20);
             lblReference.TabIndex = 15;
             lblReference.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // btnTarget
             // 
-            btnTarget.Location = new Point(15, 245);
+            btnTarget.Location = new Point(10, 245);
             btnTarget.Name = "btnTarget";
-            btnTarget.Size = new Size(150, 23);
+            btnTarget.Size = new Size(140, 23);
             btnTarget.TabIndex = 16;
             btnTarget.Text = "PICK TARGET NODE";
             btnTarget.UseVisualStyleBackColor = true;
@@ -221,16 +221,16 @@ namespace WELRENEX
             // lblTarget
             // 
             lblTarget.BorderStyle = BorderStyle.FixedSingle;
-            lblTarget.Location = new Point(175, 246);
+            lblTarget.Location = new Point(155, 246);
             lblTarget.Name = "lblTarget";
-            lblTarget.Size = new Size(95, 20);
+            lblTarget.Size = new Size(80, 20);
             lblTarget.TabIndex = 17;
             lblTarget.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // label4
             // 
             label4.AutoSize = true;
-            label4.Location = new Point(15, 281);
+            label4.Location = new Point(10, 281);
             label4.Name = "label4";
             label4.Size = new Size(86, 13);
             label4.TabIndex = 18;
@@ -238,7 +238,7 @@ namespace WELRENEX
             // 
             // txtCopies
             // 
-            txtCopies.Location = new Point(120, 278);
+            txtCopies.Location = new Point(100, 278);
             txtCopies.Name = "txtCopies";
             txtCopies.Size = new Size(82, 20);
             txtCopies.TabIndex = 19;
@@ -246,7 +246,7 @@ namespace WELRENEX
             // 
             // btnCopy
             // 
-            btnCopy.Location = new Point(107, 312);
+            btnCopy.Location = new Point(85, 312);
             btnCopy.Name = "btnCopy";
             btnCopy.Size = new Size(75, 23);
             btnCopy.TabIndex = 20;
@@ -258,7 +258,7 @@ namespace WELRENEX
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(289, 350);
+            ClientSize = new Size(245, 350);
             Controls.Add(btnCopy);
             Controls.Add(txtCopies);
             Controls.Add(label4);

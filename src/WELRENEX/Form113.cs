@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using OpenTK;
 
@@ -14,10 +15,12 @@ namespace WELRENEX
     public partial class Form113 : Form
     {
         public COMPUTERGRAPHICS3D.CMainframe _MF1 { get; set; }
+        private readonly SynchronizationContext _UI;
         public Form113(COMPUTERGRAPHICS3D.CMainframe AMF1)
         {
             InitializeComponent();
             _MF1 = AMF1;
+            _UI = SynchronizationContext.Current;
             // Select > Stairs selects all the beams of one staircase, so such a selection opens
             // in Stairs mode.
             var names = _MF1.CBD1._Beams.Where(b => b.beamSelectionsts).Select(b => b.StaircaseName)
@@ -31,16 +34,19 @@ namespace WELRENEX
         }
 
         // The picks are taken by the next node click in the 3D view (CMainframe.MMouseclickdown).
+        // MNodeSelectcursor hands the picked name to selectednodeback on the render thread.
         private void btnReference_Click(object sender, EventArgs e)
         {
             _MF1.ToSelection = false;
             _MF1.FromSelection = true;
+            _MF1.selectednodeback = name => { _MF1.selectednodeback = null; _UI.Post(s => { if (!IsDisposed) lblReference.Text = name; }, null); };
         }
 
         private void btnTarget_Click(object sender, EventArgs e)
         {
             _MF1.FromSelection = false;
             _MF1.ToSelection = true;
+            _MF1.selectednodeback = name => { _MF1.selectednodeback = null; _UI.Post(s => { if (!IsDisposed) lblTarget.Text = name; }, null); };
         }
 
         private void btnCopy_Click(object sender, EventArgs e)

@@ -44,7 +44,6 @@ namespace WELRENEX
             label4 = new Label();
             txtWidth = new TextBox();
             txtHeight = new TextBox();
-            label5 = new Label();
             txtNear = new TextBox();
             txtFar = new TextBox();
             btnApply = new Button();
@@ -58,7 +57,7 @@ namespace WELRENEX
             // label1
             // 
             label1.AutoSize = true;
-            label1.Location = new Point(10, 15);
+            label1.Location = new Point(10, 12);
             label1.Name = "label1";
             label1.Size = new Size(80, 13);
             label1.TabIndex = 0;
@@ -66,29 +65,29 @@ namespace WELRENEX
             // 
             // txtEyeX
             // 
-            txtEyeX.Location = new Point(10, 32);
+            txtEyeX.Location = new Point(10, 29);
             txtEyeX.Name = "txtEyeX";
-            txtEyeX.Size = new Size(82, 20);
+            txtEyeX.Size = new Size(72, 20);
             txtEyeX.TabIndex = 1;
             // 
             // txtEyeY
             // 
-            txtEyeY.Location = new Point(100, 32);
+            txtEyeY.Location = new Point(85, 29);
             txtEyeY.Name = "txtEyeY";
-            txtEyeY.Size = new Size(82, 20);
+            txtEyeY.Size = new Size(72, 20);
             txtEyeY.TabIndex = 2;
             // 
             // txtEyeZ
             // 
-            txtEyeZ.Location = new Point(190, 32);
+            txtEyeZ.Location = new Point(160, 29);
             txtEyeZ.Name = "txtEyeZ";
-            txtEyeZ.Size = new Size(82, 20);
+            txtEyeZ.Size = new Size(72, 20);
             txtEyeZ.TabIndex = 3;
             // 
             // label2
             // 
             label2.AutoSize = true;
-            label2.Location = new Point(10, 60);
+            label2.Location = new Point(10, 57);
             label2.Name = "label2";
             label2.Size = new Size(99, 13);
             label2.TabIndex = 4;
@@ -96,29 +95,29 @@ namespace WELRENEX
             // 
             // txtTargetX
             // 
-            txtTargetX.Location = new Point(10, 77);
+            txtTargetX.Location = new Point(10, 74);
             txtTargetX.Name = "txtTargetX";
-            txtTargetX.Size = new Size(82, 20);
+            txtTargetX.Size = new Size(72, 20);
             txtTargetX.TabIndex = 5;
             // 
             // txtTargetY
             // 
-            txtTargetY.Location = new Point(100, 77);
+            txtTargetY.Location = new Point(85, 74);
             txtTargetY.Name = "txtTargetY";
-            txtTargetY.Size = new Size(82, 20);
+            txtTargetY.Size = new Size(72, 20);
             txtTargetY.TabIndex = 6;
             // 
             // txtTargetZ
             // 
-            txtTargetZ.Location = new Point(190, 77);
+            txtTargetZ.Location = new Point(160, 74);
             txtTargetZ.Name = "txtTargetZ";
-            txtTargetZ.Size = new Size(82, 20);
+            txtTargetZ.Size = new Size(72, 20);
             txtTargetZ.TabIndex = 7;
             // 
             // label3
             // 
             label3.AutoSize = true;
-            label3.Location = new Point(10, 108);
+            label3.Location = new Point(10, 105);
             label3.Name = "label3";
             label3.Size = new Size(36, 13);
             label3.TabIndex = 8;
@@ -127,64 +126,55 @@ namespace WELRENEX
             // lblView
             // 
             lblView.BorderStyle = BorderStyle.FixedSingle;
-            lblView.Location = new Point(100, 105);
+            lblView.Location = new Point(85, 102);
             lblView.Name = "lblView";
-            lblView.Size = new Size(82, 20);
+            lblView.Size = new Size(72, 20);
             lblView.TabIndex = 9;
             lblView.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // label4
             // 
             label4.AutoSize = true;
-            label4.Location = new Point(10, 135);
+            label4.Location = new Point(10, 130);
             label4.Name = "label4";
-            label4.Size = new Size(89, 13);
+            label4.Size = new Size(167, 13);
             label4.TabIndex = 10;
-            label4.Text = "WIDTH / HEIGHT:";
+            label4.Text = "WIDTH / HEIGHT / NEAR / FAR:";
             // 
             // txtWidth
             // 
-            txtWidth.Location = new Point(100, 132);
+            txtWidth.Location = new Point(10, 147);
             txtWidth.Name = "txtWidth";
-            txtWidth.Size = new Size(82, 20);
+            txtWidth.Size = new Size(52, 20);
             txtWidth.TabIndex = 11;
             // 
             // txtHeight
             // 
-            txtHeight.Location = new Point(190, 132);
+            txtHeight.Location = new Point(67, 147);
             txtHeight.Name = "txtHeight";
-            txtHeight.Size = new Size(82, 20);
+            txtHeight.Size = new Size(52, 20);
             txtHeight.TabIndex = 12;
-            // 
-            // label5
-            // 
-            label5.AutoSize = true;
-            label5.Location = new Point(10, 161);
-            label5.Name = "label5";
-            label5.Size = new Size(67, 13);
-            label5.TabIndex = 13;
-            label5.Text = "NEAR / FAR:";
             // 
             // txtNear
             // 
-            txtNear.Location = new Point(100, 158);
+            txtNear.Location = new Point(124, 147);
             txtNear.Name = "txtNear";
-            txtNear.Size = new Size(82, 20);
-            txtNear.TabIndex = 14;
+            txtNear.Size = new Size(52, 20);
+            txtNear.TabIndex = 13;
             // 
             // txtFar
             // 
-            txtFar.Location = new Point(190, 158);
+            txtFar.Location = new Point(181, 147);
             txtFar.Name = "txtFar";
-            txtFar.Size = new Size(82, 20);
-            txtFar.TabIndex = 15;
+            txtFar.Size = new Size(52, 20);
+            txtFar.TabIndex = 14;
             // 
             // btnApply
             // 
-            btnApply.Location = new Point(107, 188);
+            btnApply.Location = new Point(85, 177);
             btnApply.Name = "btnApply";
             btnApply.Size = new Size(75, 23);
-            btnApply.TabIndex = 16;
+            btnApply.TabIndex = 15;
             btnApply.Text = "APPLY";
             btnApply.UseVisualStyleBackColor = true;
             btnApply.Click += btnApply_Click;
@@ -192,39 +182,39 @@ namespace WELRENEX
             // label6
             // 
             label6.AutoSize = true;
-            label6.Location = new Point(10, 225);
+            label6.Location = new Point(10, 214);
             label6.Name = "label6";
             label6.Size = new Size(157, 13);
-            label6.TabIndex = 17;
+            label6.TabIndex = 16;
             label6.Text = "ROTATE EYE X / Y / Z (DEG):";
             // 
             // txtRotX
             // 
-            txtRotX.Location = new Point(10, 242);
+            txtRotX.Location = new Point(10, 231);
             txtRotX.Name = "txtRotX";
-            txtRotX.Size = new Size(82, 20);
-            txtRotX.TabIndex = 18;
+            txtRotX.Size = new Size(72, 20);
+            txtRotX.TabIndex = 17;
             // 
             // txtRotY
             // 
-            txtRotY.Location = new Point(100, 242);
+            txtRotY.Location = new Point(85, 231);
             txtRotY.Name = "txtRotY";
-            txtRotY.Size = new Size(82, 20);
-            txtRotY.TabIndex = 19;
+            txtRotY.Size = new Size(72, 20);
+            txtRotY.TabIndex = 18;
             // 
             // txtRotZ
             // 
-            txtRotZ.Location = new Point(190, 242);
+            txtRotZ.Location = new Point(160, 231);
             txtRotZ.Name = "txtRotZ";
-            txtRotZ.Size = new Size(82, 20);
-            txtRotZ.TabIndex = 20;
+            txtRotZ.Size = new Size(72, 20);
+            txtRotZ.TabIndex = 19;
             // 
             // btnRotate
             // 
-            btnRotate.Location = new Point(107, 272);
+            btnRotate.Location = new Point(85, 261);
             btnRotate.Name = "btnRotate";
             btnRotate.Size = new Size(75, 23);
-            btnRotate.TabIndex = 21;
+            btnRotate.TabIndex = 20;
             btnRotate.Text = "ROTATE";
             btnRotate.UseVisualStyleBackColor = true;
             btnRotate.Click += btnRotate_Click;
@@ -233,7 +223,7 @@ namespace WELRENEX
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(289, 310);
+            ClientSize = new Size(245, 298);
             Controls.Add(btnRotate);
             Controls.Add(txtRotZ);
             Controls.Add(txtRotY);
@@ -242,7 +232,6 @@ namespace WELRENEX
             Controls.Add(btnApply);
             Controls.Add(txtFar);
             Controls.Add(txtNear);
-            Controls.Add(label5);
             Controls.Add(txtHeight);
             Controls.Add(txtWidth);
             Controls.Add(label4);
@@ -278,7 +267,6 @@ namespace WELRENEX
         private Label label4;
         private TextBox txtWidth;
         private TextBox txtHeight;
-        private Label label5;
         private TextBox txtNear;
         private TextBox txtFar;
         private Button btnApply;

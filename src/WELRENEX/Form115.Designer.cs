@@ -31,7 +31,6 @@ namespace WELRENEX
         /// </summary>
         private void InitializeComponent()
         {
-            lblCount = new Label();
             label1 = new Label();
             txtX = new TextBox();
             label2 = new Label();
@@ -41,72 +40,63 @@ namespace WELRENEX
             btnMove = new Button();
             SuspendLayout();
             // 
-            // lblCount
-            // 
-            lblCount.AutoSize = true;
-            lblCount.Location = new Point(15, 15);
-            lblCount.Name = "lblCount";
-            lblCount.Size = new Size(110, 13);
-            lblCount.TabIndex = 0;
-            lblCount.Text = "0 BEAMS SELECTED";
-            // 
             // label1
             // 
             label1.AutoSize = true;
-            label1.Location = new Point(15, 45);
+            label1.Location = new Point(10, 18);
             label1.Name = "label1";
             label1.Size = new Size(58, 13);
-            label1.TabIndex = 1;
+            label1.TabIndex = 0;
             label1.Text = "OFFSET X:";
             // 
             // txtX
             // 
-            txtX.Location = new Point(120, 42);
+            txtX.Location = new Point(100, 15);
             txtX.Name = "txtX";
             txtX.Size = new Size(82, 20);
-            txtX.TabIndex = 2;
+            txtX.TabIndex = 1;
             txtX.Text = "0";
             // 
             // label2
             // 
             label2.AutoSize = true;
-            label2.Location = new Point(15, 71);
+            label2.Location = new Point(10, 44);
             label2.Name = "label2";
             label2.Size = new Size(58, 13);
-            label2.TabIndex = 3;
+            label2.TabIndex = 2;
             label2.Text = "OFFSET Y:";
             // 
             // txtY
             // 
-            txtY.Location = new Point(120, 68);
+            txtY.Location = new Point(100, 41);
             txtY.Name = "txtY";
             txtY.Size = new Size(82, 20);
-            txtY.TabIndex = 4;
+            txtY.TabIndex = 3;
             txtY.Text = "0";
             // 
             // label3
             // 
             label3.AutoSize = true;
-            label3.Location = new Point(15, 97);
+            label3.Location = new Point(10, 70);
             label3.Name = "label3";
             label3.Size = new Size(58, 13);
-            label3.TabIndex = 5;
+            label3.TabIndex = 4;
             label3.Text = "OFFSET Z:";
             // 
             // txtZ
             // 
-            txtZ.Location = new Point(120, 94);
+            txtZ.Location = new Point(100, 67);
             txtZ.Name = "txtZ";
             txtZ.Size = new Size(82, 20);
-            txtZ.TabIndex = 6;
+            txtZ.TabIndex = 5;
             txtZ.Text = "0";
             // 
             // btnMove
             // 
-            btnMove.Location = new Point(107, 128);
+            btnMove.Location = new Point(85, 101);
             btnMove.Name = "btnMove";
             btnMove.Size = new Size(75, 23);
-            btnMove.TabIndex = 7;
+            btnMove.TabIndex = 6;
             btnMove.Text = "MOVE";
             btnMove.UseVisualStyleBackColor = true;
             btnMove.Click += btnMove_Click;
@@ -115,7 +105,7 @@ namespace WELRENEX
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(289, 166);
+            ClientSize = new Size(245, 140);
             Controls.Add(btnMove);
             Controls.Add(txtZ);
             Controls.Add(label3);
@@ -123,17 +113,14 @@ namespace WELRENEX
             Controls.Add(label2);
             Controls.Add(txtX);
             Controls.Add(label1);
-            Controls.Add(lblCount);
             Name = "Form115";
             Text = "Move Beams / Stairs";
-            Activated += Form115_Activated;
             ResumeLayout(false);
             PerformLayout();
         }
 
         #endregion
 
-        private Label lblCount;
         private Label label1;
         private TextBox txtX;
         private Label label2;

@@ -18,11 +18,6 @@ namespace WELRENEX
             _MF1 = AMF1;
         }
 
-        private void Form115_Activated(object sender, EventArgs e)
-        {
-            lblCount.Text = $"{_MF1.CBD1._Beams.Count(b => b.beamSelectionsts)} BEAMS SELECTED";
-        }
-
         private void btnMove_Click(object sender, EventArgs e)
         {
             if (!float.TryParse(txtX.Text, out float dx) || !float.TryParse(txtY.Text, out float dy) || !float.TryParse(txtZ.Text, out float dz))

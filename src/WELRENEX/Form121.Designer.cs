@@ -31,7 +31,6 @@ namespace WELRENEX
         /// </summary>
         private void InitializeComponent()
         {
-            lblCount = new Label();
             label1 = new Label();
             numSegments = new NumericUpDown();
             btnShow = new Button();
@@ -40,59 +39,50 @@ namespace WELRENEX
             ((System.ComponentModel.ISupportInitialize)numSegments).BeginInit();
             SuspendLayout();
             // 
-            // lblCount
-            // 
-            lblCount.AutoSize = true;
-            lblCount.Location = new Point(15, 15);
-            lblCount.Name = "lblCount";
-            lblCount.Size = new Size(110, 13);
-            lblCount.TabIndex = 0;
-            lblCount.Text = "0 BEAMS SELECTED";
-            // 
             // label1
             // 
             label1.AutoSize = true;
-            label1.Location = new Point(15, 45);
+            label1.Location = new Point(10, 18);
             label1.Name = "label1";
             label1.Size = new Size(115, 13);
-            label1.TabIndex = 1;
+            label1.TabIndex = 0;
             label1.Text = "SEGMENTS PER BEAM:";
             // 
             // numSegments
             // 
-            numSegments.Location = new Point(140, 43);
+            numSegments.Location = new Point(135, 16);
             numSegments.Name = "numSegments";
             numSegments.Minimum = new decimal(new int[] { 2, 0, 0, 0 });
             numSegments.Size = new Size(60, 20);
-            numSegments.TabIndex = 2;
+            numSegments.TabIndex = 1;
             numSegments.Value = new decimal(new int[] { 2, 0, 0, 0 });
             // 
             // btnShow
             // 
-            btnShow.Location = new Point(15, 80);
+            btnShow.Location = new Point(10, 53);
             btnShow.Name = "btnShow";
-            btnShow.Size = new Size(75, 23);
-            btnShow.TabIndex = 3;
+            btnShow.Size = new Size(72, 23);
+            btnShow.TabIndex = 2;
             btnShow.Text = "SHOW";
             btnShow.UseVisualStyleBackColor = true;
             btnShow.Click += btnShow_Click;
             // 
             // btnInsert
             // 
-            btnInsert.Location = new Point(107, 80);
+            btnInsert.Location = new Point(86, 53);
             btnInsert.Name = "btnInsert";
-            btnInsert.Size = new Size(75, 23);
-            btnInsert.TabIndex = 4;
+            btnInsert.Size = new Size(72, 23);
+            btnInsert.TabIndex = 3;
             btnInsert.Text = "INSERT";
             btnInsert.UseVisualStyleBackColor = true;
             btnInsert.Click += btnInsert_Click;
             // 
             // btnClear
             // 
-            btnClear.Location = new Point(199, 80);
+            btnClear.Location = new Point(162, 53);
             btnClear.Name = "btnClear";
-            btnClear.Size = new Size(75, 23);
-            btnClear.TabIndex = 5;
+            btnClear.Size = new Size(72, 23);
+            btnClear.TabIndex = 4;
             btnClear.Text = "CLEAR";
             btnClear.UseVisualStyleBackColor = true;
             btnClear.Click += btnClear_Click;
@@ -101,16 +91,14 @@ namespace WELRENEX
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(289, 120);
+            ClientSize = new Size(245, 93);
             Controls.Add(btnClear);
             Controls.Add(btnInsert);
             Controls.Add(btnShow);
             Controls.Add(numSegments);
             Controls.Add(label1);
-            Controls.Add(lblCount);
             Name = "Form121";
             Text = "Insert Nodes";
-            Activated += Form121_Activated;
             FormClosed += Form121_FormClosed;
             ((System.ComponentModel.ISupportInitialize)numSegments).EndInit();
             ResumeLayout(false);
@@ -119,7 +107,6 @@ namespace WELRENEX
 
         #endregion
 
-        private Label lblCount;
         private Label label1;
         private NumericUpDown numSegments;
         private Button btnShow;

@@ -24,11 +24,6 @@ namespace WELRENEX
             _F106 = AF106;
         }
 
-        private void Form121_Activated(object sender, EventArgs e)
-        {
-            lblCount.Text = $"{_MF1.CBD1._Beams.Count(b => b.beamSelectionsts)} BEAMS SELECTED";
-        }
-
         private void btnShow_Click(object sender, EventArgs e)
         {
             MShowmidnodes();

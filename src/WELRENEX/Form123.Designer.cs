@@ -42,7 +42,7 @@ namespace WELRENEX
             // label1
             // 
             label1.AutoSize = true;
-            label1.Location = new Point(15, 18);
+            label1.Location = new Point(10, 18);
             label1.Name = "label1";
             label1.Size = new Size(72, 13);
             label1.TabIndex = 0;
@@ -50,7 +50,7 @@ namespace WELRENEX
             // 
             // txtPivot
             // 
-            txtPivot.Location = new Point(120, 15);
+            txtPivot.Location = new Point(100, 15);
             txtPivot.Name = "txtPivot";
             txtPivot.Size = new Size(82, 20);
             txtPivot.TabIndex = 1;
@@ -58,7 +58,7 @@ namespace WELRENEX
             // label2
             // 
             label2.AutoSize = true;
-            label2.Location = new Point(15, 44);
+            label2.Location = new Point(10, 44);
             label2.Name = "label2";
             label2.Size = new Size(76, 13);
             label2.TabIndex = 2;
@@ -66,7 +66,7 @@ namespace WELRENEX
             // 
             // txtAngle
             // 
-            txtAngle.Location = new Point(120, 41);
+            txtAngle.Location = new Point(100, 41);
             txtAngle.Name = "txtAngle";
             txtAngle.Size = new Size(82, 20);
             txtAngle.TabIndex = 3;
@@ -75,7 +75,7 @@ namespace WELRENEX
             // label3
             // 
             label3.AutoSize = true;
-            label3.Location = new Point(15, 72);
+            label3.Location = new Point(10, 72);
             label3.Name = "label3";
             label3.Size = new Size(178, 13);
             label3.TabIndex = 4;
@@ -83,7 +83,7 @@ namespace WELRENEX
             // 
             // btnRotate
             // 
-            btnRotate.Location = new Point(107, 100);
+            btnRotate.Location = new Point(85, 100);
             btnRotate.Name = "btnRotate";
             btnRotate.Size = new Size(75, 23);
             btnRotate.TabIndex = 5;
@@ -95,7 +95,7 @@ namespace WELRENEX
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(289, 140);
+            ClientSize = new Size(245, 140);
             Controls.Add(btnRotate);
             Controls.Add(label3);
             Controls.Add(txtAngle);
