@@ -103,6 +103,8 @@ namespace WELRENEX.Tests
             var copy = MF1.CBD1._Beams[1];
             Assert.Equal(new Vector3(0, 0, 3), copy.Startcord);
             Assert.Equal(new Vector3(5, 0, 3), copy.Endcord);
+            // One new end node, listed once.
+            Assert.Equal(4, MF1.CND1._Nodes.Count);
             Assert.Contains(MF1.CND1._Nodes, n => n.Coordinates == new Vector3(5, 0, 3));
             Assert.Null(MF1.ReferenceNode);
             Assert.Null(MF1.CBC1._TargetNode);
