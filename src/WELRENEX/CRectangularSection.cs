@@ -265,7 +265,7 @@ namespace WELRENEX
             {
                 // The eight stored vertices are read back as consecutive entries from this index,
                 // in v1 to v8 order.
-                int SavingLocationFORVertexData = _MF1.CVD1.VertexDataList.Count;
+                int SavingLocationFORVertexData = _MF1.CVD1.ProfileVertexData.Count;
 
                 _MF1.CVD1.MStoreVertex(beam, v1, X, Y, Z, midpoint, beta);
                 _MF1.CVD1.MStoreVertex(beam, v2, X, Y, Z, midpoint, beta);
