@@ -1272,7 +1272,7 @@ namespace COMPUTERGRAPHICS3D
                 }
                 else
                 {
-                    CAB1.MAddbeamonclick(Clickednode,_F105.startOffset,_F105.endOffset,_F105.startOffset,_F105.endOffset);
+                    CAB1.MAddbeamonclick(Clickednode,_F105.startOffset,_F105.endOffset,Vector3.Zero,Vector3.Zero);
                 }
             }
             if (_nodedimensionmode)
