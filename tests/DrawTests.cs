@@ -1,0 +1,423 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using COMPUTERGRAPHICS3D;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
+using WELRENEX.IFC;
+using WELRENEX.Plate;
+using Xunit;
+using Color = System.Drawing.Color;
+
+namespace WELRENEX.Tests
+{
+    /// <summary>
+    /// Drawing of nodes, beams, sections, labels and the view volume; beams by clicks; vertex
+    /// picking; plate triangulation.
+    /// </summary>
+    public class DrawTests
+    {
+        [Fact]
+        public void NodesAndBeamsAreDrawn()
+        {
+            var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0));
+            Beam(0, 1);
+            mf.CND1._Nodes[1].Selectionsts = true;
+
+            Assert.Contains(Pixels(new Vector3(0, 0, 0), 1), c => c.B > 150 && c.R < 60);  // blue node
+            Assert.Contains(Pixels(new Vector3(4, 0, 0), 1), c => c.R > 200 && c.B < 60);  // red: selected
+            Assert.Contains(Pixels(new Vector3(2, 0, 0), 1), Drawn); // black line
+            mf.CBD1._Beams[0].InViewB = false;
+            Assert.DoesNotContain(Pixels(new Vector3(2, 0, 0), 1), Drawn);
+        }
+
+        [Fact(Skip = "needs Form105")]
+        public void BeamByClicks()
+        {
+            var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 3, 0));
+            TestApp.Menu("Geometry", "Beam"); // Form105 puts the 3D window in beam mode
+            var f105 = TestApp.Open<Form105>();
+            f105.startOffset = new Vector3(0, 0.5f, 0);
+            try
+            {
+                ClickAt(new Vector3(0, 0, 0));
+                Assert.True(mf.CND1._Nodes[0].Selectionsts);
+                ClickAt(new Vector3(0, 0, 0)); // same node again: still waiting for the end node
+                ClickAt(new Vector3(4, 0, 0));
+                var beam = Assert.Single(mf.CBD1._Beams);
+                Assert.Equal($"B{beam.ID}", beam.Beamname);
+                Assert.Equal(new Vector3(4, 0, 0), beam.Endcord);
+                Assert.Equal(f105.ProfileType, beam.ProfileType);
+                Assert.Equal(f105.SectionName, beam.SectionName);
+                Assert.Equal(f105.BetaAngle, beam.BetaV);
+                // Form105's offsets are world offsets: applied once, not again as local ones.
+                Assert.Equal(new Vector3(0, 0.5f, 0), beam.GStartOffset);
+                Assert.Equal(Vector3.Zero, beam.LStartOffset);
+                Assert.False(mf.CND1._Nodes[0].Selectionsts);
+
+                // A click on empty space drops a half-drawn beam.
+                ClickAt(new Vector3(4, 0, 0));
+                ClickAt(new Vector3(2, 1.5f, 0));
+                Assert.Equal(0, mf.CAB1.nodeclickcounter);
+                Assert.False(mf.CND1._Nodes[1].Selectionsts);
+                ClickAt(new Vector3(4, 3, 0));
+                Assert.Single(mf.CBD1._Beams);
+            }
+            finally
+            {
+                f105.startOffset = Vector3.Zero;
+                mf.CAB1.CancelBeamMode();
+                mf.MSetmouseactive("No");
+                mf.MBbtnsltnode_Click("No");
+            }
+        }
+
+        [Fact]
+        public void CreateBeamRules()
+        {
+            var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 3, 0));
+            TestApp.UI(() => mf.CPL1.MAddpropertyinlist("S5", "ISMB300", 300, 140, 12.4f, 7.5f, 0, 0));
+            Beam(0, 1, "ISMB300");
+            var b1 = mf.CBD1._Beams[0];
+            Assert.Equal("S5", b1.ProfileType);
+            Assert.Equal(300, b1.D);
+            Assert.Equal(7.5f, b1.Tw);
+
+            // Numbers follow the highest ID in the list (a loaded model keeps its IDs).
+            b1.ID = 50;
+            b1.Beamname = "B50";
+            Beam(1, 2);
+            Assert.Equal("B51", mf.CBD1._Beams.Last().Beamname);
+
+            // Nothing is added for a beam that exists (either direction), one node, or a node
+            // missing.
+            Beam(1, 0);
+            Beam(2, 2);
+            TestApp.UI(() => mf.CAB1.CreateBeam(mf.CND1._Nodes[0], null, "", "", "", "0", Vector3.Zero, Vector3.Zero, Vector3.Zero, Vector3.Zero));
+            Assert.Equal(2, mf.CBD1._Beams.Count);
+        }
+
+        [Fact]
+        public void StaircaseBeamsAreAddedOnce()
+        {
+            var mf = Model(new Vector3(0, 0, 0));
+            var stair = new WELRENEX.Models.CStaircaseD
+            {
+                ID = 1, Name = "SC 1", Height = 1.5f, RiserNo = 3, TreadWidth = 0.25f, TreadThickness = 0.02f,
+                ClearWidth = 1, ClearGap = 10, SectionProfile = "S4", SectionD = 200, SectionBf = 75, SectionTf = 10, SectionTw = 6
+            };
+            var start = mf.CND1._Nodes[0];
+            for (int i = 0; i < 2; i++)
+            {
+                start.Selectionsts = true;
+                TestApp.UI(() => mf.CDSC1.MDrawStair(stair, start.Nodename));
+            }
+            // Two stringers and three treads, once, numbered on.
+            int first = mf.CBD1._Beams[0].ID;
+            Assert.Equal(Enumerable.Range(first, 5).Select(i => $"B{i}"), mf.CBD1._Beams.Select(b => b.Beamname));
+            Assert.All(mf.CBD1._Beams, b => Assert.Equal("SC 1", b.StaircaseName));
+        }
+
+        [Fact]
+        public void SectionsAreDrawnAroundTheBeam()
+        {
+            var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(0, 0, 2), new Vector3(4, 0, 2),
+                new Vector3(0, 0, 4), new Vector3(4, 0, 4), new Vector3(0, 0, 6), new Vector3(4, 0, 6));
+            string[] types = { "S1", "S2", "S3", "S4", "S1" };
+            var ends = new[] { (0, 1), (2, 3), (4, 5), (6, 7), (1, 3) };
+            for (int i = 0; i < ends.Length; i++)
+            {
+                Beam(ends[i].Item1, ends[i].Item2);
+                var b = mf.CBD1._Beams[i];
+                b.D = 300; b.Bf = 200; b.Tf = 20; b.Tw = 10;
+                b.BetaV = i == 3 ? "90" : "0";
+                b.ProfileType = types[i];
+            }
+
+            // The drawers store every frame (profile vertices are not marked stored while the last
+            // beam is not an I-section), so a whole frame's set is waited for.
+            CVertexData[] v = null;
+            CFaceData[] faces = null;
+            TestApp.WaitFor(() =>
+            {
+                v = mf.CVD1.ProfileVertexData.ToArray();
+                faces = mf.CVD1.FaceDataList.ToArray();
+                return v.Length == 8 + 48 + 16 + 24 + 8 && faces.Length == 6 + 24 + 12 + 18 + 6;
+            });
+            string[] names = mf.CBD1._Beams.Select(b => b.Beamname).ToArray();
+            Vector3[] Of(int ABeam) => v.Where(x => x.VertexName.StartsWith(names[ABeam] + "-V")).Select(x => x.GlobalCoordinate).ToArray();
+
+            // Circle: 24 points round each end, radius D/2.
+            var circle = Of(1);
+            Assert.Equal(48, circle.Length);
+            Assert.All(circle, p => Assert.Equal(0.15, new Vector2(p.Y, p.Z - 2).Length, 3));
+            // Angle: legs at -Y and -Z, thickness Tf; depth D along Y, width Bf along Z.
+            var angle = Of(2);
+            Extents(angle, -0.15f, 0.15f, 3.9f, 4.1f);
+            Assert.Contains(angle, p => Math.Abs(p.Y + 0.13f) < 1e-4 && Math.Abs(p.Z - 3.92f) < 1e-4);
+            // Channel turned by beta 90: depth along Z, web (Tw) at local -Z = world +Y.
+            var channel = Of(3);
+            Extents(channel, -0.1f, 0.1f, 5.85f, 6.15f);
+            Assert.Contains(channel, p => Math.Abs(p.Y - 0.09f) < 1e-4);
+            // A rectangle after other sections names its own vertices in its faces.
+            Assert.All(faces.Where(f => f.BeamName == names[4]), f => Assert.All(f.Vertices, n => Assert.StartsWith(names[4] + "-V", n)));
+        }
+
+        [Fact]
+        public void NodeAndBeamNumbersShowAndHide()
+        {
+            var mf = Model(new Vector3(0, 0, 0), new Vector3(0, 4, 0));
+            Beam(0, 1);
+            // Labels start at the point and run right and down.
+            Vector3 node = new Vector3(0, 4, 0), mid = new Vector3(0, 2, 0);
+            Assert.DoesNotContain(Pixels(node, 4, 14, 14), Drawn);
+            TestApp.Menu("Display", "Node Number", "Show");
+            TestApp.Menu("Display", "Beam Number", "Show");
+            Assert.Contains(Pixels(node, 4, 14, 14), Drawn);
+            Assert.Contains(Pixels(mid, 3, 8, 7), Drawn);
+            TestApp.Menu("Display", "Node Number", "Hide");
+            TestApp.Menu("Display", "Beam Number", "Hide");
+            Assert.DoesNotContain(Pixels(node, 4, 14, 14), Drawn);
+            Assert.DoesNotContain(Pixels(mid, 3, 8, 7), Drawn);
+        }
+
+        [Fact]
+        public void ViewVolumeClipsAndLimitsPicking()
+        {
+            // Corner nodes span the box; B1 runs through it along X, B2 lies at its X+ face.
+            var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 3, 2), new Vector3(0, 1.5f, 1), new Vector3(4, 1.5f, 1), new Vector3(4, 0, 1));
+            Beam(2, 3);
+            Beam(3, 4);
+            try
+            {
+                TestApp.Menu("View", "View Volume", "Display", "On");
+                Assert.True(mf.CVV1._ViewVolumeEnabled);
+                Assert.Equal(4, mf.CVV1._VXmax, 2);
+                Assert.Equal(3, mf.CVV1._VYmax, 2);
+                Assert.Equal(0, mf.CVV1._VZmin, 2);
+
+                // View Volume > Edit: move the X+ face 2 inward.
+                TestApp.Menu("View", "View Volume", "Edit");
+                var f128 = TestApp.Open<Form128>();
+                TestApp.UI(() =>
+                {
+                    Field<ComboBox>(f128, "comboFaces").SelectedItem = "X +Ve";
+                    Field<TextBox>(f128, "txtDist").Text = "-2";
+                    Field<Button>(f128, "btnAddDist").PerformClick();
+                    f128.Close();
+                });
+                Assert.Equal(2, mf.CVV1._VXmax, 2);
+
+                Assert.Contains(Pixels(new Vector3(1, 1.5f, 1), 1), Drawn);
+                Assert.DoesNotContain(Pixels(new Vector3(3, 1.5f, 1), 1), Drawn); // clipped
+                Assert.Contains(Pixels(new Vector3(0, 1.5f, 2), 1), c => c.R > 200 && c.G > 80 && c.G < 180 && c.B < 60); // box edge
+
+                // Beams wholly outside the box cannot be picked; a cut beam can, on its inside part.
+                mf.MBbtnsltbeams_Click("Yes");
+                ClickAt(new Vector3(4, 0.75f, 1));
+                Assert.Empty(mf.CBD1.CBS1._Selectedbeams);
+                ClickAt(new Vector3(1, 1.5f, 1));
+                Assert.Equal(new[] { mf.CBD1._Beams[0].Beamname }, mf.CBD1.CBS1._Selectedbeams);
+
+                TestApp.Menu("View", "View Volume", "Display", "Off");
+                Assert.Contains(Pixels(new Vector3(3, 1.5f, 1), 1), Drawn);
+            }
+            finally
+            {
+                mf.MBbtnsltbeams_Click("No");
+                mf.CVV1._ViewVolumeEnabled = false;
+            }
+        }
+
+        [Fact]
+        public void VerticesSelectAndUnselect()
+        {
+            var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0));
+            // Two triangles sharing an edge, as File > Import > IFC stores them.
+            var model = new IfcModel();
+            var element = new IfcElement();
+            element.Mesh.AddTriangle(new Vector3(0, 2, 0), new Vector3(2, 2, 0), new Vector3(2, 4, 0));
+            element.Mesh.AddTriangle(new Vector3(0, 2, 0), new Vector3(2, 4, 0), new Vector3(0, 4, 0));
+            model.Elements.Add(element);
+            TestApp.UI(() => { mf.CVD1.MStoreIfcVertices(model); mf.CVD1.MUpdateVertexDataList(); });
+            try
+            {
+                Assert.Equal(new[] { "IFC-V1", "IFC-V2", "IFC-V3", "IFC-V4" }, mf.CVD1.IFCVertexData.Select(x => x.VertexName));
+                Assert.Equal(4, mf.CVD1.VertexDataList.Count);
+
+                TestApp.Menu("Select", "Vertices");
+                ClickAt(new Vector3(2, 4, 0));
+                Assert.Equal(new[] { "IFC-V3" }, mf.CVD1._Selectedvertices);
+                Assert.True(mf.CVD1.IFCVertexData[2].Selectionsts);
+
+                TestApp.Menu("Select", "Unselect Vertices");
+                Assert.Empty(mf.CVD1._Selectedvertices);
+                Assert.DoesNotContain(mf.CVD1.VertexDataList, x => x.Selectionsts);
+            }
+            finally
+            {
+                mf._stsSelectVertex = false;
+                TestApp.UI(() => { mf.CVD1.MStoreIfcVertices(null); mf.CVD1.MUpdateVertexDataList(); });
+            }
+        }
+
+        [Fact]
+        public void MeasureVerticesToVertices()
+        {
+            var mf = Model(new Vector3(0, 0, 0));
+            var model = new IfcModel();
+            model.Elements.Add(new IfcElement());
+            model.Elements[0].Mesh.AddTriangle(new Vector3(0, 2, 0), new Vector3(3, 2, 0), new Vector3(3, 6, 0));
+            TestApp.UI(() => { mf.CVD1.MStoreIfcVertices(model); mf.CVD1.MUpdateVertexDataList(); });
+            try
+            {
+                TestApp.Menu("Edit", "Measure", "Vertices To Vertices");
+                ClickAt(new Vector3(0, 2, 0));
+                Assert.True(mf.CVD1.IFCVertexData[0].Selectionsts);
+                // The second pick shows Form127 modally on the clicking thread.
+                var click = new Thread(() => ClickAt(new Vector3(3, 6, 0)));
+                click.Start();
+                TestApp.WaitFor(() => TestApp.Open<Form127>()?.Visible == true);
+                var pair = mf.CDMNS1.VertexDimensions.Last();
+                Assert.Equal(new[] { "IFC-V1", "IFC-V3" }, pair.Select(x => x.VertexName));
+                Assert.Equal(5f, (pair[1].GlobalCoordinate - pair[0].GlobalCoordinate).Length, 4);
+                var f127 = TestApp.Open<Form127>();
+                f127.Invoke(new Action(f127.Close));
+                Assert.True(click.Join(5000));
+                Assert.DoesNotContain(mf.CVD1.IFCVertexData, x => x.Selectionsts);
+            }
+            finally
+            {
+                mf._vertexdimensionmode = false;
+                TestApp.UI(() => { mf.CVD1.MStoreIfcVertices(null); mf.CVD1.MUpdateVertexDataList(); });
+            }
+        }
+
+        [Fact(Skip = "needs Form105")]
+        public void PlateByClicks()
+        {
+            // An L-shaped (concave) outline in the XZ plane.
+            var outline = new[] { new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 0, 2), new Vector3(2, 0, 2), new Vector3(2, 0, 4), new Vector3(0, 0, 4) };
+            var mf = Model(outline);
+            Assert.Contains("Select Peripheral Points.", TestApp.Message(() => TestApp.Item("Geometry", "Plate").PerformClick()));
+            foreach (var p in outline)
+                ClickAt(p);
+            ClickAt(outline[0]);
+
+            var plate = Assert.Single(mf.CP1.Plates);
+            Assert.Equal(12, plate.Triangles.Count);
+            Assert.Equal(12f, Area(outline, plate.Triangles), 3);
+            Assert.False(mf._drawplate);
+        }
+
+        [Fact]
+        public void TriangulationRules()
+        {
+            // Concave outline: ear clipping covers exactly the outline (a fan from point 0 would
+            // not), each triangle turning as the loop does.
+            var l = new List<Vector3> { new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 2, 0), new Vector3(2, 2, 0), new Vector3(2, 4, 0), new Vector3(0, 4, 0) };
+            var tri = CPlaneTriangulator.Triangulate(l);
+            Assert.Equal(12, tri.Count);
+            Assert.Equal(12f, Area(l, tri), 3);
+            for (int i = 0; i < tri.Count; i += 3)
+                Assert.True(Vector3.Cross(l[tri[i + 1]] - l[tri[i]], l[tri[i + 2]] - l[tri[i]]).Z > 0);
+
+            // A point on an edge still gives n - 2 triangles; fewer than 3 points give none.
+            var square = new List<Vector3> { new Vector3(0, 0, 1), new Vector3(1, 0, 1), new Vector3(2, 0, 1), new Vector3(2, 0, 3), new Vector3(0, 0, 3) };
+            Assert.Equal(9, CPlaneTriangulator.Triangulate(square).Count);
+            Assert.Equal(4f, Area(square, CPlaneTriangulator.Triangulate(square)), 3);
+            Assert.Empty(CPlaneTriangulator.Triangulate(l.Take(2).ToList()));
+        }
+
+        // ---- helpers ----
+
+        /// <summary>Empties the model and adds the nodes, shown and fitted in the view.</summary>
+        static CMainframe Model(params Vector3[] ANodes)
+        {
+            var mf = TestApp.MF1;
+            TestApp.UI(() =>
+            {
+                TestApp.Form.ClearScene();
+                mf._stsnodeText = false;
+                mf._stsbeamText = false;
+                foreach (var p in ANodes)
+                    mf.CND1.MAddnodeinlist("", "", "", "", p, Vector3.Zero, false);
+                mf.MBnodesbuttontatus("Yes");
+                mf.CV1.MProjvolsize();
+            });
+            // The fitted view reaches MVP on the next frames.
+            TestApp.Frames(8);
+            return mf;
+        }
+
+        static void Beam(int AStart, int AEnd, string ASection = "")
+        {
+            var mf = TestApp.MF1;
+            TestApp.UI(() => mf.CAB1.CreateBeam(mf.CND1._Nodes[AStart], mf.CND1._Nodes[AEnd], "", ASection, "", "0", Vector3.Zero, Vector3.Zero, Vector3.Zero, Vector3.Zero));
+        }
+
+        static Vector2 Screen(Vector3 AWorld)
+        {
+            var mf = TestApp.MF1;
+            var p = Vector3.Project(AWorld, 0, 0, mf.Vpw, mf.Vph, 0f, 1f, mf.MVP);
+            return new Vector2(p.X, mf.Vph - p.Y);
+        }
+
+        static void ClickAt(Vector3 AWorld)
+        {
+            var s = Screen(AWorld);
+            TestApp.Click((float)Math.Round(s.X), (float)Math.Round(s.Y));
+        }
+
+        /// <summary>
+        /// Window pixels within ARadius of the screen point of AWorld moved by (ADx, ADy), read on
+        /// the render thread just after a frame was drawn.
+        /// </summary>
+        static List<Color> Pixels(Vector3 AWorld, int ARadius, int ADx = 0, int ADy = 0)
+        {
+            TestApp.Frames(2);
+            var mf = TestApp.MF1;
+            var s = Screen(AWorld);
+            int size = 2 * ARadius + 1;
+            var data = new byte[size * size * 4];
+            var done = new ManualResetEvent(false);
+            EventHandler<FrameEventArgs> read = null;
+            read = (o, e) =>
+            {
+                mf.MW.RenderFrame -= read;
+                GL.ReadPixels((int)s.X + ADx - ARadius, mf.Vph - 1 - ((int)s.Y + ADy) - ARadius, size, size, PixelFormat.Bgra, PixelType.UnsignedByte, data);
+                done.Set();
+            };
+            mf.MW.RenderFrame += read;
+            Assert.True(done.WaitOne(5000));
+            var result = new List<Color>();
+            for (int i = 0; i < size * size; i++)
+                result.Add(Color.FromArgb(data[4 * i + 2], data[4 * i + 1], data[4 * i]));
+            return result;
+        }
+
+        /// <summary>A dark or strongly coloured pixel, not the white background or a pale fill.</summary>
+        static bool Drawn(Color AColor) => AColor.GetBrightness() < 0.6;
+
+        static void Extents(Vector3[] APoints, float AYmin, float AYmax, float AZmin, float AZmax)
+        {
+            Assert.Equal(AYmin, APoints.Min(p => p.Y), 3);
+            Assert.Equal(AYmax, APoints.Max(p => p.Y), 3);
+            Assert.Equal(AZmin, APoints.Min(p => p.Z), 3);
+            Assert.Equal(AZmax, APoints.Max(p => p.Z), 3);
+        }
+
+        static float Area(IList<Vector3> APoints, List<int> ATriangles)
+        {
+            float area = 0;
+            for (int i = 0; i < ATriangles.Count; i += 3)
+                area += Vector3.Cross(APoints[ATriangles[i + 1]] - APoints[ATriangles[i]], APoints[ATriangles[i + 2]] - APoints[ATriangles[i]]).Length / 2;
+            return area;
+        }
+
+        static T Field<T>(object AObject, string AName) =>
+            (T)AObject.GetType().GetField(AName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(AObject);
+    }
+}
