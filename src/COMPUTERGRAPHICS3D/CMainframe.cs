@@ -871,6 +871,8 @@ namespace COMPUTERGRAPHICS3D
             {
                 CCRS1.MDrawCircleSection();
             }
+            // The section drawers have stored their vertices once, so they are kept until the beams change.
+            CVD1._profileVertexDataInitialized = CBD1._Beams.Count > 0;
             if (_drawMidNode) CE1.MDrawMidNodes();
 
             CDMNS1.MDrawtempline1();

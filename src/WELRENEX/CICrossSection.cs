@@ -51,10 +51,27 @@ namespace WELRENEX
                 // after it.
                 GL.DepthMask(false); // Disable depth writing
 
-                // These lists are cleared on every call. MDrawVertices refills them only while
-                // _profileVertexDataInitialized is false.
-                _MF1.CVD1.ProfileVertexData.Clear();
-                _MF1.CVD1.FaceDataList.Clear();
+                // nob starts at 0, so the first call with beams also takes this branch. After any
+                // change in beam count, the vertex list is reset to the IFC base and storage is
+                // allowed again.
+                if (nob != _MF1.CBD1._Beams.Count) // New for Movements
+                {                    
+
+                    _MF1.CVD1.VertexDataList.Clear();
+                    _MF1.CVD1.VertexDataList.AddRange(_MF1.CVD1.IFCVertexData);  // Rebuild base geometry
+                    _MF1.CVD1._profileVertexDataInitialized = false;             // Allow reinit for new I-section cuts
+
+                }
+
+                nob = _MF1.CBD1._Beams.Count;
+
+                // These lists are cleared and refilled by the section drawers only while
+                // _profileVertexDataInitialized is false; MDraw sets it after all of them ran.
+                if (!_MF1.CVD1._profileVertexDataInitialized)
+                {
+                    _MF1.CVD1.ProfileVertexData.Clear();
+                    _MF1.CVD1.FaceDataList.Clear();
+                }
 
                 // Works from a snapshot, so changes to _Beams during the loop do not affect it.
                 var loadbeams = _MF1.CBD1._Beams.ToList();
@@ -77,28 +94,6 @@ namespace WELRENEX
                     }
                 }
 
-                // Update initialized flag only if last beam is S5
-
-                if (_MF1.CBD1._Beams.Count > 0 && _MF1.CBD1._Beams.Last().ProfileType == "S5")
-                {
-                    // An empty beam list leaves the flag unchanged. If the last beam is another
-                    // type, vertices and faces are stored again on the next call.
-                    _MF1.CVD1._profileVertexDataInitialized = true;
-                }
-
-                // nob starts at 0, so the first call with beams also takes this branch. After any
-                // change in beam count, the vertex list is reset to the IFC base and storage is
-                // allowed again.
-                if (nob != _MF1.CBD1._Beams.Count) // New for Movements
-                {                    
-
-                    _MF1.CVD1.VertexDataList.Clear();
-                    _MF1.CVD1.VertexDataList.AddRange(_MF1.CVD1.IFCVertexData);  // Rebuild base geometry
-                    _MF1.CVD1._profileVertexDataInitialized = false;             // Allow reinit for new I-section cuts
-
-                }
-
-                nob = _MF1.CBD1._Beams.Count;
             }
             finally
             {
