@@ -269,8 +269,11 @@ namespace COMPUTERGRAPHICS3D
         public Vector3 MCalculateWorldCo(Vector3 AMcord)
         {
             // AMcord is in window coordinates with depth 0 to 1 in Z. invMVP must be current.
-            Vector3 Worldcords = Vector3.Unproject(AMcord, 0, 0, _MF1.Vpw, _MF1.Vph, 0.0f, 1.0f, _MF1.invMVP);
-            return Worldcords;
+            // OpenTK 2.0's Vector3.Unproject maps the depth wrongly, so the window point is taken
+            // to normalized device coordinates and through invMVP here.
+            Vector4 ndc = new Vector4(AMcord.X / _MF1.Vpw * 2 - 1, AMcord.Y / _MF1.Vph * 2 - 1, AMcord.Z * 2 - 1, 1);
+            Vector4 Worldcords = Vector4.Transform(ndc, _MF1.invMVP);
+            return Worldcords.Xyz / Worldcords.W;
         }
         /// <summary>
         /// Only the eye moves. Target, up and _offset are unchanged.
