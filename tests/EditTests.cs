@@ -277,9 +277,12 @@ namespace WELRENEX.Tests
             TestApp.UI(() => { Get<TextBox>(f, "txtPivot").Text = "N1"; Get<TextBox>(f, "txtAngle").Text = "90"; });
             Assert.Contains("Please select nodes or beams first.", Press(f, "btnRotate"));
             TestApp.UI(() => MF1.CND1._Nodes[1].Selectionsts = true);
+            // An unselected beam on the turned node follows it.
+            TestApp.UI(() => MF1.CBD1._Beams.Add(new CBeamData { ID = 1, Beamname = "B1", Startcord = new Vector3(1, 0, 0), Endcord = new Vector3(3, 2, 0) }));
             TestApp.UI(() => Get<Button>(f, "btnRotate").PerformClick());
             Assert.True((MF1.CND1._Nodes[1].Coordinates - new Vector3(1, 2, -2)).Length < 0.001f);
             Assert.Equal(new Vector3(1, 0, 0), MF1.CND1._Nodes[0].Coordinates);
+            Assert.Equal(MF1.CND1._Nodes[1].Coordinates, MF1.CBD1._Beams[0].Endcord);
 
             TestApp.UI(() => Get<TextBox>(f, "txtPivot").Text = "N9");
             Assert.Contains("Pivot node not found.", Press(f, "btnRotate"));

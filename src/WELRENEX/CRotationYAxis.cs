@@ -30,6 +30,9 @@ namespace WELRENEX
      double angleDegrees      // rotation angle
  )
         {
+            // The maps hold this rotation's beams only.
+            startNodeMap.Clear();
+            endNodeMap.Clear();
             // --- Build quick lookup tables ---
             var nodeDict = allNodes.ToDictionary(n => n.Nodename, n => n, StringComparer.OrdinalIgnoreCase);
             var beamDict = allBeams.ToDictionary(b => b.Beamname, b => b, StringComparer.OrdinalIgnoreCase);
@@ -77,6 +80,17 @@ namespace WELRENEX
                         rotationNodes.Add(endNode);
                     }
                 }
+            }
+            // Every beam end on a node that turns follows it, so no unselected beam is left
+            // behind at the old position.
+            foreach (var beam in allBeams)
+            {
+                var startNode = FindNodeByPosition(allNodes, beam.Startcord, tol);
+                var endNode = FindNodeByPosition(allNodes, beam.Endcord, tol);
+                if (startNode != null && rotationNodes.Contains(startNode))
+                    startNodeMap[beam] = startNode;
+                if (endNode != null && rotationNodes.Contains(endNode))
+                    endNodeMap[beam] = endNode;
             }
             // --- Apply rotation ---
             foreach (var node in rotationNodes)
