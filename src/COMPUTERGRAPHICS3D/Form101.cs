@@ -68,6 +68,7 @@ namespace COMPUTERGRAPHICS3D
             _F114 = new Form114(MF1, _F104) { Name = "Form114" };
             _F124 = new Form124(MF1) { Name = "Form124" };
             _F125 = new Form125(MF1) { Name = "Form125" };
+            _F118 = new Form118(MF1) { Name = "Form118" };
             _F105 = new Form105(MF1, _F118, _F124) { Name = "Form105" };
             MF1._F105 = _F105;
             _F111 = new Form111(MF1) { Name = "Form111" };
@@ -346,9 +347,9 @@ namespace COMPUTERGRAPHICS3D
         }
         private void displaySelectedItemDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // A new Form111 is filled with the current node and beam selection before it is shown.
-            // It has no MdiParent, so it opens as a window of its own.
-            _F111 = new Form111(MF1) { Name = "Form111" };
+            // The Load instance, which CDI1 refreshes after a delete, is filled with the current
+            // node and beam selection before it is shown. It has no MdiParent, so it opens as a
+            // window of its own.
             _F111.MLoadselectednode();
             _F111.MLoadselectedbeam();
             if (!_F111.Visible)
@@ -610,6 +611,12 @@ namespace COMPUTERGRAPHICS3D
             MF1.CCDL1.uniqueXZ.Clear();
             MF1.CCDL1._ArrangedColumnList.Clear();
             MF1.CCDL1._FinalColumnList.Clear();
+            // The tables are emptied too, as a later Save writes the node and beam grids.
+            _F104.MPrintnodelist();
+            _F106.MPrintbeamlist();
+            _F118.dataGridView1.Rows.Clear();
+            _F124.comboPlate.Items.Clear();
+            _F125.MPrintPlateList();
         }
 
         // Group

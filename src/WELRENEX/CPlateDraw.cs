@@ -76,7 +76,9 @@ namespace WELRENEX
                             plate.Nodes.Select(n => n.Coordinates).ToList()
                         );
                     Plates.Add(plate);
-                    _F105._F124.comboPlate.Items.Add(plate.PlateNo);
+                    // This runs on the render thread: the combo is changed on its UI thread, and
+                    // MPrintPlateList marshals itself.
+                    _F105._F124.BeginInvoke(new Action(() => _F105._F124.comboPlate.Items.Add(plate.PlateNo)));
                     _MF1._drawplate = false;
                     _F125.MPrintPlateList();
 
