@@ -127,6 +127,7 @@ namespace COMPUTERGRAPHICS3D
             Name = "Form104";
             Text = "NODE DATA";
             FormClosing += Form104_FormClosing;
+            VisibleChanged += Form104_VisibleChanged;
             ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
             ResumeLayout(false);
         }

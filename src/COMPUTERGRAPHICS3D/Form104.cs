@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -70,6 +71,14 @@ namespace COMPUTERGRAPHICS3D
                 e.Cancel = true;
                 Hide();
             }
+        }
+
+        private void Form104_VisibleChanged(object sender, EventArgs e)
+        {
+            // Mono shows a hidden MDI child again under its siblings; restacking it once it is
+            // up brings it to the front.
+            if (Visible && IsMdiChild)
+                BeginInvoke(new Action(() => { SendToBack(); BringToFront(); }));
         }
     }
 }

@@ -181,6 +181,7 @@ namespace COMPUTERGRAPHICS3D
             Name = "Form106";
             Text = "BEAM DATA";
             FormClosing += Form106_FormClosing;
+            VisibleChanged += Form106_VisibleChanged;
             ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
             ResumeLayout(false);
         }

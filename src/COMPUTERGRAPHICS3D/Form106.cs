@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -85,6 +86,14 @@ namespace COMPUTERGRAPHICS3D
                 e.Cancel = true;
                 Hide();
             }
+        }
+
+        private void Form106_VisibleChanged(object sender, EventArgs e)
+        {
+            // Mono shows a hidden MDI child again under its siblings; restacking it once it is
+            // up brings it to the front.
+            if (Visible && IsMdiChild)
+                BeginInvoke(new Action(() => { SendToBack(); BringToFront(); }));
         }
     }
 }

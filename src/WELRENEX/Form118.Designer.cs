@@ -299,6 +299,7 @@ namespace WELRENEX
             Name = "Form118";
             Text = "SECTIONS";
             FormClosing += Form118_FormClosing;
+            VisibleChanged += Form118_VisibleChanged;
             ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
             ResumeLayout(false);
             PerformLayout();

@@ -95,5 +95,13 @@ namespace WELRENEX
                 Hide();
             }
         }
+
+        private void Form118_VisibleChanged(object sender, EventArgs e)
+        {
+            // Mono shows a hidden MDI child again under its siblings; restacking it once it is
+            // up brings it to the front.
+            if (Visible && IsMdiChild)
+                BeginInvoke(new Action(() => { SendToBack(); BringToFront(); }));
+        }
     }
 }

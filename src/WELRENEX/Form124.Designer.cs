@@ -165,6 +165,7 @@ namespace WELRENEX
             Name = "Form124";
             Text = "PLATES";
             FormClosing += Form124_FormClosing;
+            VisibleChanged += Form124_VisibleChanged;
             ResumeLayout(false);
             PerformLayout();
         }

@@ -99,5 +99,13 @@ namespace WELRENEX
                 Hide();
             }
         }
+
+        private void Form124_VisibleChanged(object sender, EventArgs e)
+        {
+            // Mono shows a hidden MDI child again under its siblings; restacking it once it is
+            // up brings it to the front.
+            if (Visible && IsMdiChild)
+                BeginInvoke(new Action(() => { SendToBack(); BringToFront(); }));
+        }
     }
 }

@@ -98,6 +98,7 @@ namespace WELRENEX
             Name = "Form125";
             Text = "PLATE DATA";
             FormClosing += Form125_FormClosing;
+            VisibleChanged += Form125_VisibleChanged;
             ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
             ResumeLayout(false);
         }

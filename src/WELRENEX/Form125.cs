@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -67,6 +68,14 @@ namespace WELRENEX
                 e.Cancel = true;
                 Hide();
             }
+        }
+
+        private void Form125_VisibleChanged(object sender, EventArgs e)
+        {
+            // Mono shows a hidden MDI child again under its siblings; restacking it once it is
+            // up brings it to the front.
+            if (Visible && IsMdiChild)
+                BeginInvoke(new Action(() => { SendToBack(); BringToFront(); }));
         }
     }
 }
