@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading.Tasks;
+using System.Threading;
 using System.Windows.Forms;
 using COMPUTERGRAPHICS3D;
 using OpenTK;
@@ -44,7 +44,7 @@ namespace WELRENEX.Tests
             TestApp.UI(() =>
             {
                 DataGridViewRow row = F._F104.dataGridView1.Rows[1];
-                Assert.Equal("N2", row.Cells[5].Value);
+                Assert.Equal(MF1.CND1._Nodes[1].Nodename, row.Cells[5].Value);
                 Assert.Equal(2.5f, row.Cells[6].Value);
                 Assert.Equal(MF1.CND1._Nodes[1].Scoords.X, row.Cells[9].Value);
             });
@@ -79,7 +79,9 @@ namespace WELRENEX.Tests
             });
             string[] names = MF1.CND1._Nodes.Select(n => n.Nodename).ToArray();
             // The render thread prints after a beam copy; the grids are what Save writes.
-            Task.Run(() => { MF1.Gfn.MPrintnodelist(); MF1.Gfb.MPrintbeamlist(); }).Wait();
+            var render = new Thread(() => { MF1.Gfn.MPrintnodelist(); MF1.Gfb.MPrintbeamlist(); });
+            render.Start();
+            render.Join();
             TestApp.WaitFor(() => TestApp.UI(() => F._F106.dataGridView1.Rows.Count == 1 && F._F104.dataGridView1.Rows.Count == 2));
 
             // File > Save with no project opens Form116, which creates "<folder>\P1" and the save follows.

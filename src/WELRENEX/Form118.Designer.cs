@@ -76,9 +76,9 @@ namespace WELRENEX
             comboProfileType.DropDownStyle = ComboBoxStyle.DropDownList;
             comboProfileType.FormattingEnabled = true;
             comboProfileType.Items.AddRange(new object[] { "S1 Rectangle", "S2 Circle", "S3 Angle", "S4 Channel", "S5 I-Section" });
-            comboProfileType.Location = new Point(80, 12);
+            comboProfileType.Location = new Point(85, 12);
             comboProfileType.Name = "comboProfileType";
-            comboProfileType.Size = new Size(195, 21);
+            comboProfileType.Size = new Size(145, 21);
             comboProfileType.TabIndex = 1;
             // 
             // label2
@@ -92,9 +92,9 @@ namespace WELRENEX
             // 
             // txtSection
             // 
-            txtSection.Location = new Point(80, 39);
+            txtSection.Location = new Point(85, 39);
             txtSection.Name = "txtSection";
-            txtSection.Size = new Size(195, 20);
+            txtSection.Size = new Size(145, 20);
             txtSection.TabIndex = 3;
             // 
             // label3
@@ -108,15 +108,15 @@ namespace WELRENEX
             // 
             // txtD
             // 
-            txtD.Location = new Point(40, 66);
+            txtD.Location = new Point(37, 66);
             txtD.Name = "txtD";
-            txtD.Size = new Size(48, 20);
+            txtD.Size = new Size(43, 20);
             txtD.TabIndex = 5;
             // 
             // label4
             // 
             label4.AutoSize = true;
-            label4.Location = new Point(98, 69);
+            label4.Location = new Point(86, 69);
             label4.Name = "label4";
             label4.Size = new Size(23, 13);
             label4.TabIndex = 6;
@@ -124,15 +124,15 @@ namespace WELRENEX
             // 
             // txtBf
             // 
-            txtBf.Location = new Point(125, 66);
+            txtBf.Location = new Point(112, 66);
             txtBf.Name = "txtBf";
-            txtBf.Size = new Size(50, 20);
+            txtBf.Size = new Size(45, 20);
             txtBf.TabIndex = 7;
             // 
             // label5
             // 
             label5.AutoSize = true;
-            label5.Location = new Point(188, 69);
+            label5.Location = new Point(163, 69);
             label5.Name = "label5";
             label5.Size = new Size(23, 13);
             label5.TabIndex = 8;
@@ -140,9 +140,9 @@ namespace WELRENEX
             // 
             // txtTf
             // 
-            txtTf.Location = new Point(215, 66);
+            txtTf.Location = new Point(188, 66);
             txtTf.Name = "txtTf";
-            txtTf.Size = new Size(60, 20);
+            txtTf.Size = new Size(42, 20);
             txtTf.TabIndex = 9;
             // 
             // label6
@@ -156,15 +156,15 @@ namespace WELRENEX
             // 
             // txtTw
             // 
-            txtTw.Location = new Point(40, 93);
+            txtTw.Location = new Point(37, 93);
             txtTw.Name = "txtTw";
-            txtTw.Size = new Size(48, 20);
+            txtTw.Size = new Size(43, 20);
             txtTw.TabIndex = 11;
             // 
             // label7
             // 
             label7.AutoSize = true;
-            label7.Location = new Point(98, 96);
+            label7.Location = new Point(86, 96);
             label7.Name = "label7";
             label7.Size = new Size(17, 13);
             label7.TabIndex = 12;
@@ -172,15 +172,15 @@ namespace WELRENEX
             // 
             // txtA
             // 
-            txtA.Location = new Point(125, 93);
+            txtA.Location = new Point(112, 93);
             txtA.Name = "txtA";
-            txtA.Size = new Size(50, 20);
+            txtA.Size = new Size(45, 20);
             txtA.TabIndex = 13;
             // 
             // label8
             // 
             label8.AutoSize = true;
-            label8.Location = new Point(188, 96);
+            label8.Location = new Point(163, 96);
             label8.Name = "label8";
             label8.Size = new Size(17, 13);
             label8.TabIndex = 14;
@@ -188,16 +188,16 @@ namespace WELRENEX
             // 
             // txtT
             // 
-            txtT.Location = new Point(215, 93);
+            txtT.Location = new Point(188, 93);
             txtT.Name = "txtT";
-            txtT.Size = new Size(60, 20);
+            txtT.Size = new Size(42, 20);
             txtT.TabIndex = 15;
             // 
             // btnAdd
             // 
-            btnAdd.Location = new Point(80, 120);
+            btnAdd.Location = new Point(85, 120);
             btnAdd.Name = "btnAdd";
-            btnAdd.Size = new Size(75, 23);
+            btnAdd.Size = new Size(70, 23);
             btnAdd.TabIndex = 16;
             btnAdd.Text = "ADD";
             btnAdd.UseVisualStyleBackColor = true;
@@ -205,9 +205,9 @@ namespace WELRENEX
             // 
             // btnAssign
             // 
-            btnAssign.Location = new Point(165, 120);
+            btnAssign.Location = new Point(160, 120);
             btnAssign.Name = "btnAssign";
-            btnAssign.Size = new Size(75, 23);
+            btnAssign.Size = new Size(70, 23);
             btnAssign.TabIndex = 17;
             btnAssign.Text = "ASSIGN";
             btnAssign.UseVisualStyleBackColor = true;

@@ -57,16 +57,16 @@ namespace WELRENEX
             // 
             comboPlate.DropDownStyle = ComboBoxStyle.DropDownList;
             comboPlate.FormattingEnabled = true;
-            comboPlate.Location = new Point(80, 12);
+            comboPlate.Location = new Point(85, 12);
             comboPlate.Name = "comboPlate";
-            comboPlate.Size = new Size(195, 21);
+            comboPlate.Size = new Size(145, 21);
             comboPlate.TabIndex = 1;
             // 
             // btnSelect
             // 
             btnSelect.Location = new Point(12, 40);
             btnSelect.Name = "btnSelect";
-            btnSelect.Size = new Size(75, 23);
+            btnSelect.Size = new Size(70, 23);
             btnSelect.TabIndex = 2;
             btnSelect.Text = "SELECT";
             btnSelect.UseVisualStyleBackColor = true;
@@ -74,9 +74,9 @@ namespace WELRENEX
             // 
             // btnUnselect
             // 
-            btnUnselect.Location = new Point(106, 40);
+            btnUnselect.Location = new Point(86, 40);
             btnUnselect.Name = "btnUnselect";
-            btnUnselect.Size = new Size(75, 23);
+            btnUnselect.Size = new Size(70, 23);
             btnUnselect.TabIndex = 3;
             btnUnselect.Text = "UNSELECT";
             btnUnselect.UseVisualStyleBackColor = true;
@@ -84,9 +84,9 @@ namespace WELRENEX
             // 
             // btnDelete
             // 
-            btnDelete.Location = new Point(200, 40);
+            btnDelete.Location = new Point(160, 40);
             btnDelete.Name = "btnDelete";
-            btnDelete.Size = new Size(75, 23);
+            btnDelete.Size = new Size(70, 23);
             btnDelete.TabIndex = 4;
             btnDelete.Text = "DELETE";
             btnDelete.UseVisualStyleBackColor = true;
@@ -105,16 +105,16 @@ namespace WELRENEX
             // 
             comboOffset.Items.AddRange(new object[] { "0", "T/2", "-T/2" });
             comboOffset.FormattingEnabled = true;
-            comboOffset.Location = new Point(80, 75);
+            comboOffset.Location = new Point(85, 75);
             comboOffset.Name = "comboOffset";
-            comboOffset.Size = new Size(110, 21);
+            comboOffset.Size = new Size(75, 21);
             comboOffset.TabIndex = 6;
             // 
             // btnOffset
             // 
-            btnOffset.Location = new Point(200, 73);
+            btnOffset.Location = new Point(165, 73);
             btnOffset.Name = "btnOffset";
-            btnOffset.Size = new Size(75, 23);
+            btnOffset.Size = new Size(65, 23);
             btnOffset.TabIndex = 7;
             btnOffset.Text = "ASSIGN";
             btnOffset.UseVisualStyleBackColor = true;
@@ -131,16 +131,16 @@ namespace WELRENEX
             // 
             // txtThickness
             // 
-            txtThickness.Location = new Point(80, 102);
+            txtThickness.Location = new Point(85, 102);
             txtThickness.Name = "txtThickness";
-            txtThickness.Size = new Size(110, 20);
+            txtThickness.Size = new Size(75, 20);
             txtThickness.TabIndex = 9;
             // 
             // btnThickness
             // 
-            btnThickness.Location = new Point(200, 100);
+            btnThickness.Location = new Point(165, 100);
             btnThickness.Name = "btnThickness";
-            btnThickness.Size = new Size(75, 23);
+            btnThickness.Size = new Size(65, 23);
             btnThickness.TabIndex = 10;
             btnThickness.Text = "ASSIGN";
             btnThickness.UseVisualStyleBackColor = true;
