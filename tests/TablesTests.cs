@@ -111,6 +111,7 @@ namespace WELRENEX.Tests
             Assert.Equal(4.5f, b.Tf);
             Assert.True(b.StartReleases && !b.EndReleases && b.ViewProfile);
             Assert.Equal("S2 P60 STEEL 90 B1", $"{b.ProfileType} {b.SectionName} {b.MaterialName} {b.BetaV} {b.Beamname}");
+            TestApp.UI(() => MF1.CFS1.CloseCurrentProject());
             Directory.Delete(folder, true);
         }
 

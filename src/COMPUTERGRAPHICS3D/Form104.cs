@@ -53,14 +53,20 @@ namespace COMPUTERGRAPHICS3D
 
         private void MFillgrid(List<CNodeData> ANodes)
         {
-            dataGridView1.Rows.Clear();
-            foreach (CNodeData n in ANodes)
+            // The rows are built first and added at once; adding them one by one takes seconds
+            // for a few thousand nodes.
+            var rows = new DataGridViewRow[ANodes.Count];
+            for (int i = 0; i < rows.Length; i++)
             {
+                CNodeData n = ANodes[i];
+                rows[i] = new DataGridViewRow();
                 // Numbers go in as numbers: their text is parsed back with the current culture.
-                dataGridView1.Rows.Add(n.ID, n.Site, n.Zone, n.Deptname, n.StructureName, n.Nodename,
+                rows[i].CreateCells(dataGridView1, n.ID, n.Site, n.Zone, n.Deptname, n.StructureName, n.Nodename,
                     n.Coordinates.X, n.Coordinates.Y, n.Coordinates.Z,
                     n.Scoords.X, n.Scoords.Y, n.Scoords.Z);
             }
+            dataGridView1.Rows.Clear();
+            dataGridView1.Rows.AddRange(rows);
         }
 
         private void Form104_FormClosing(object sender, FormClosingEventArgs e)

@@ -57,12 +57,15 @@ namespace COMPUTERGRAPHICS3D
 
         private void MFillgrid(List<CBeamData> ABeams)
         {
-            dataGridView1.Rows.Clear();
-            foreach (CBeamData b in ABeams)
+            // The rows are built first and added at once; adding them one by one is slow.
+            var rows = new DataGridViewRow[ABeams.Count];
+            for (int i = 0; i < rows.Length; i++)
             {
+                CBeamData b = ABeams[i];
+                rows[i] = new DataGridViewRow();
                 // Coordinates, sizes and offsets are read back with the invariant culture
                 // (CMainframe.ParseVector3/ParseFloat), so they are written with it.
-                dataGridView1.Rows.Add(b.ID, b.ProfileType, b.SectionName, b.MaterialName, b.BetaV,
+                rows[i].CreateCells(dataGridView1, b.ID, b.ProfileType, b.SectionName, b.MaterialName, b.BetaV,
                     b.Site, b.Zone, b.Deptname, b.StructureName, b.Beamname,
                     "(" + MVectortext(b.Startcord) + ")", "(" + MVectortext(b.Endcord) + ")",
                     b.ViewProfile.ToString(), b.StartReleases.ToString(), b.EndReleases.ToString(),
@@ -70,6 +73,8 @@ namespace COMPUTERGRAPHICS3D
                     b.Tf.ToString(CultureInfo.InvariantCulture), b.Tw.ToString(CultureInfo.InvariantCulture),
                     MVectortext(b.GStartOffset), MVectortext(b.GEndOffset));
             }
+            dataGridView1.Rows.Clear();
+            dataGridView1.Rows.AddRange(rows);
         }
 
         // "x,y,z"; Vector3.ToString would use the culture's list separator.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -22,24 +23,32 @@ namespace WELRENEX
 
         public void MLoadselectednode()
         {
-            dataGridView1.Rows.Clear();
             // The copy is filtered, so the render thread's changes to the list cannot break the loop.
-            foreach (CNodeData n in _MF1.CND1._Nodes.ToList().Where(n => n.Selectionsts))
-            {
-                dataGridView1.Rows.Add(n.ID, n.Nodename, n.Site, n.Zone, n.Deptname, n.StructureName,
-                    n.Coordinates.X, n.Coordinates.Y, n.Coordinates.Z);
-            }
+            MFillgrid(dataGridView1, _MF1.CND1._Nodes.ToList().Where(n => n.Selectionsts)
+                .Select(n => new object[] { n.ID, n.Nodename, n.Site, n.Zone, n.Deptname, n.StructureName,
+                    n.Coordinates.X, n.Coordinates.Y, n.Coordinates.Z }));
         }
 
         public void MLoadselectedbeam()
         {
-            dataGridView2.Rows.Clear();
-            foreach (CBeamData b in _MF1.CBD1._Beams.ToList().Where(b => b.beamSelectionsts))
-            {
-                dataGridView2.Rows.Add(b.ID, b.Beamname, MPointtext(b.Startcord), MPointtext(b.Endcord),
+            MFillgrid(dataGridView2, _MF1.CBD1._Beams.ToList().Where(b => b.beamSelectionsts)
+                .Select(b => new object[] { b.ID, b.Beamname, MPointtext(b.Startcord), MPointtext(b.Endcord),
                     b.ProfileType, b.SectionName, b.MaterialName, b.BetaV,
-                    b.StartReleases.ToString(), b.EndReleases.ToString());
+                    b.StartReleases.ToString(), b.EndReleases.ToString() }));
+        }
+
+        // The rows are built first and added at once; adding them one by one is slow.
+        private static void MFillgrid(DataGridView AGrid, IEnumerable<object[]> AValues)
+        {
+            List<DataGridViewRow> rows = new List<DataGridViewRow>();
+            foreach (object[] values in AValues)
+            {
+                DataGridViewRow row = new DataGridViewRow();
+                row.CreateCells(AGrid, values);
+                rows.Add(row);
             }
+            AGrid.Rows.Clear();
+            AGrid.Rows.AddRange(rows.ToArray());
         }
 
         // "(x,y,z)" as in the beam table.

@@ -52,12 +52,17 @@ namespace WELRENEX
 
         private void MFillgrid(List<CPlateData> APlates)
         {
-            dataGridView1.Rows.Clear();
-            foreach (CPlateData p in APlates)
+            // The rows are built first and added at once; adding them one by one is slow.
+            var rows = new DataGridViewRow[APlates.Count];
+            for (int i = 0; i < rows.Length; i++)
             {
-                dataGridView1.Rows.Add(p.RefId, p.PlateNo, string.Join(",", p.Nodes.Select(n => n.Nodename)),
+                CPlateData p = APlates[i];
+                rows[i] = new DataGridViewRow();
+                rows[i].CreateCells(dataGridView1, p.RefId, p.PlateNo, string.Join(",", p.Nodes.Select(n => n.Nodename)),
                     p.Thickness, p.OffsetFactor, p.Material, p.IsSelected);
             }
+            dataGridView1.Rows.Clear();
+            dataGridView1.Rows.AddRange(rows);
         }
 
         private void Form125_FormClosing(object sender, FormClosingEventArgs e)
