@@ -19,11 +19,7 @@ namespace WELRENEX.Tests
     {
         static CMainframe MF1 => TestApp.MF1;
 
-        // The dialogs open as MDI children of Form107, which is still a skeleton (not an MDI
-        // container) on this branch. Set to null once the real Form107 is merged.
-        const string NeedsForm107 = "needs Form107 (IsMdiContainer)";
-
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void GeometryNode_AddsNodeThatIsDrawn()
         {
             Reset();
@@ -42,7 +38,7 @@ namespace WELRENEX.Tests
             Assert.Equal("Yes", MF1._stsAddNode);
         }
 
-        [Fact(Skip = "needs Form107, Form104.MPrintnodelist")]
+        [Fact]
         public void GeometryNode_NodeIsListedInNodeTable()
         {
             Reset();
@@ -54,7 +50,7 @@ namespace WELRENEX.Tests
                 .Any(r => r.Cells[5].Value?.ToString() == "N1")));
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void GeometryNode_BadOrRepeatedPointAddsNothing()
         {
             Reset();
@@ -71,7 +67,7 @@ namespace WELRENEX.Tests
             Assert.Single(MF1.CND1._Nodes);
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void GeometryBeam_StartGivesCAddbeamTheFormValuesAndStopEndsTheMode()
         {
             Reset();
@@ -105,7 +101,7 @@ namespace WELRENEX.Tests
             Type(f, "txtSZ", "0");
         }
 
-        [Fact(Skip = "needs Form107, CAddbeam (MAddbeamonclick, CreateBeam)")]
+        [Fact]
         public void GeometryBeam_TwoNodeClicksMakeABeam()
         {
             Reset();
@@ -129,7 +125,7 @@ namespace WELRENEX.Tests
             Assert.Null(Press(f, "btnStop"));
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void GeometryBeam_ReleasesGoOnTheSelectedBeams()
         {
             Reset();
@@ -149,7 +145,7 @@ namespace WELRENEX.Tests
             Assert.False(MF1.CBD1._Beams[0].StartReleases);
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void GeometryBeam_ClosedFormEndsBeamModeAndRebuiltFormIsHandedOn()
         {
             Reset();
@@ -177,7 +173,7 @@ namespace WELRENEX.Tests
             Assert.Same(g, MF1.CP1._F105);
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void SelectNode_NamesUnselectAllNoneAndDelete()
         {
             Reset();
@@ -209,7 +205,7 @@ namespace WELRENEX.Tests
             Assert.Contains("Please enter node names.", Press(f, "btnSelect"));
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void SelectNode_PickAndWindow()
         {
             Reset();
@@ -229,7 +225,7 @@ namespace WELRENEX.Tests
             Assert.Equal(new[] { "N1", "N2" }, MF1.CND1.CNS1._Selectednodes);
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void SelectBeam_NamesDirectionSectionInverseAndDelete()
         {
             Reset();
@@ -258,7 +254,7 @@ namespace WELRENEX.Tests
             Assert.Equal(new[] { "B1", "B3" }, MF1.CBD1._Beams.Select(b => b.Beamname));
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void SelectBeam_SingleSelectByNamesReplacesTheSelection()
         {
             Reset();
@@ -277,7 +273,7 @@ namespace WELRENEX.Tests
             Assert.Equal(new[] { "B2" }, MF1.CBD1.CBS1._Selectedbeams);
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void SelectBeam_PlaneAndBracingFillTheSelectionDeleteReads()
         {
             Reset();
@@ -301,7 +297,7 @@ namespace WELRENEX.Tests
             Assert.Equal(new[] { "B4" }, MF1.CBD1._Beams.Select(b => b.Beamname));
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void SelectBeam_PickAndWindow()
         {
             Reset();
@@ -321,7 +317,7 @@ namespace WELRENEX.Tests
             Assert.Equal(new[] { true, true }, BeamFlags());
         }
 
-        [Fact(Skip = NeedsForm107)]
+        [Fact]
         public void GeometryGroup_ColNodesGroupFeedsTheAtopExport()
         {
             Reset();
@@ -348,7 +344,7 @@ namespace WELRENEX.Tests
             Assert.Single(MF1.CG1._GroupList);
         }
 
-        [Fact(Skip = "needs CAddbeam.CreateBeam")]
+        [Fact]
         public void GeometryStaircase_DrawsAtTheSelectedNodeAndRegistersIt()
         {
             Reset();

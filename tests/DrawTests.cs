@@ -33,13 +33,19 @@ namespace WELRENEX.Tests
             Assert.DoesNotContain(Pixels(new Vector3(2, 0, 0), 1), Drawn);
         }
 
-        [Fact(Skip = "needs Form105")]
+        [Fact]
         public void BeamByClicks()
         {
             var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 3, 0));
-            TestApp.Menu("Geometry", "Beam"); // Form105 puts the 3D window in beam mode
+            TestApp.Menu("Geometry", "Beam");
             var f105 = TestApp.Open<Form105>();
-            f105.startOffset = new Vector3(0, 0.5f, 0);
+            // START puts the 3D window in beam mode with the typed offsets.
+            TestApp.UI(() =>
+            {
+                foreach (var box in new[] { "txtSX", "txtSY", "txtSZ", "txtEX", "txtEY", "txtEZ" })
+                    ((TextBox)typeof(Form105).GetField(box, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f105)).Text = box == "txtSY" ? "0.5" : "0";
+                ((Button)typeof(Form105).GetField("btnStart", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f105)).PerformClick();
+            });
             try
             {
                 ClickAt(new Vector3(0, 0, 0));
@@ -67,10 +73,7 @@ namespace WELRENEX.Tests
             }
             finally
             {
-                f105.startOffset = Vector3.Zero;
-                mf.CAB1.CancelBeamMode();
-                mf.MSetmouseactive("No");
-                mf.MBbtnsltnode_Click("No");
+                TestApp.UI(() => f105.Close()); // closing ends beam mode
             }
         }
 
@@ -232,6 +235,29 @@ namespace WELRENEX.Tests
         }
 
         [Fact]
+        public void SectionCornersStayPickable()
+        {
+            var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0));
+            TestApp.UI(() => mf.CPL1.MAddpropertyinlist("S1", "R300", 300, 150, 0, 0, 0, 0));
+            Beam(0, 1, "R300");
+            TestApp.Frames(8);
+            // The eight corners of the drawn rectangle stay in the pickable list frame after frame.
+            string name = mf.CBD1._Beams[0].Beamname;
+            Assert.Equal(8, mf.CVD1.VertexDataList.Count(v => v.VertexName.StartsWith(name + "-V")));
+            var corner = mf.CVD1.VertexDataList.First(v => v.VertexName == name + "-V5");
+            TestApp.Menu("Select", "Vertices");
+            try
+            {
+                ClickAt(corner.GlobalCoordinate);
+                Assert.Equal(new[] { name + "-V5" }, mf.CVD1._Selectedvertices);
+            }
+            finally
+            {
+                TestApp.Menu("Select", "Unselect Vertices");
+            }
+        }
+
+        [Fact]
         public void VerticesSelectAndUnselect()
         {
             var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0));
@@ -264,38 +290,6 @@ namespace WELRENEX.Tests
         }
 
         [Fact]
-        public void MeasureVerticesToVertices()
-        {
-            var mf = Model(new Vector3(0, 0, 0));
-            var model = new IfcModel();
-            model.Elements.Add(new IfcElement());
-            model.Elements[0].Mesh.AddTriangle(new Vector3(0, 2, 0), new Vector3(3, 2, 0), new Vector3(3, 6, 0));
-            TestApp.UI(() => { mf.CVD1.MStoreIfcVertices(model); mf.CVD1.MUpdateVertexDataList(); });
-            try
-            {
-                TestApp.Menu("Edit", "Measure", "Vertices To Vertices");
-                ClickAt(new Vector3(0, 2, 0));
-                Assert.True(mf.CVD1.IFCVertexData[0].Selectionsts);
-                // The second pick shows Form127 modally on the clicking thread.
-                var click = new Thread(() => ClickAt(new Vector3(3, 6, 0)));
-                click.Start();
-                TestApp.WaitFor(() => TestApp.Open<Form127>()?.Visible == true);
-                var pair = mf.CDMNS1.VertexDimensions.Last();
-                Assert.Equal(new[] { "IFC-V1", "IFC-V3" }, pair.Select(x => x.VertexName));
-                Assert.Equal(5f, (pair[1].GlobalCoordinate - pair[0].GlobalCoordinate).Length, 4);
-                var f127 = TestApp.Open<Form127>();
-                f127.Invoke(new Action(f127.Close));
-                Assert.True(click.Join(5000));
-                Assert.DoesNotContain(mf.CVD1.IFCVertexData, x => x.Selectionsts);
-            }
-            finally
-            {
-                mf._vertexdimensionmode = false;
-                TestApp.UI(() => { mf.CVD1.MStoreIfcVertices(null); mf.CVD1.MUpdateVertexDataList(); });
-            }
-        }
-
-        [Fact(Skip = "needs Form105")]
         public void PlateByClicks()
         {
             // An L-shaped (concave) outline in the XZ plane.

@@ -86,7 +86,7 @@ namespace WELRENEX.Tests
             TestApp.UI(() => f.Close());
         }
 
-        [Fact(Skip = "needs CBeamCopy (MCopy, MCopyselectedbeams) and CAddbeam")]
+        [Fact]
         public void CopyBeam_ByReferenceAndTarget_CopiesTheSelectedBeamOnTheNextFrame()
         {
             Reset();
@@ -133,7 +133,7 @@ namespace WELRENEX.Tests
             TestApp.UI(() => { f.Close(); MF1.CDSC1.Staircases.Clear(); });
         }
 
-        [Fact(Skip = "needs CAddbeam.CreateBeam (staircase beams)")]
+        [Fact]
         public void CopyStairs_DrawsTheBeamsOfTheCopy()
         {
             Reset();
@@ -205,7 +205,7 @@ namespace WELRENEX.Tests
             TestApp.UI(() => g.Close());
         }
 
-        [Fact(Skip = "needs CEditItems.MMovenodes")]
+        [Fact]
         public void MoveNodes_MovesTheNamedNodesAndTheBeamEndsOnThem()
         {
             Reset();
@@ -219,7 +219,7 @@ namespace WELRENEX.Tests
             TestApp.UI(() => f.Close());
         }
 
-        [Fact(Skip = "needs CEditItems.MMovenodes")]
+        [Fact]
         public void MoveBeams_MovesTheSelectedBeamWithItsNodes_AndKeepsNeighboursJoined()
         {
             Reset();
@@ -248,7 +248,7 @@ namespace WELRENEX.Tests
             TestApp.UI(() => f.Close());
         }
 
-        [Fact(Skip = "needs CEditItems (MCalculateMidNodes, MInsertNodes) and CAddbeam.CreateBeam")]
+        [Fact]
         public void InsertNodes_SplitsTheSelectedBeamIntoEqualSegments()
         {
             Reset();
@@ -315,22 +315,25 @@ namespace WELRENEX.Tests
         public void MeasureVertices_SecondVertexShowsTheDistance()
         {
             Reset();
-            var saved = MF1.CVD1.VertexDataList;
-            var v1 = new CVertexData { VertexName = "V1", GlobalCoordinate = new Vector3(0, 0, 0) };
-            var v2 = new CVertexData { VertexName = "V2", GlobalCoordinate = new Vector3(3, 4, 0) };
-            TestApp.UI(() => { MF1.CVD1.VertexDataList = new System.Collections.Generic.List<CVertexData> { v1, v2 }; MF1.CND1.MAddnodeinlist("", "", "", "", new Vector3(3, 4, 0), Vector3.Zero, false); MF1.CV1.MProjvolsize(); });
+            // A triangle as File > Import > IFC stores it.
+            var model = new WELRENEX.IFC.IfcModel();
+            model.Elements.Add(new WELRENEX.IFC.IfcElement());
+            model.Elements[0].Mesh.AddTriangle(new Vector3(0, 0, 0), new Vector3(3, 4, 0), new Vector3(3, 0, 0));
+            TestApp.UI(() => { MF1.CVD1.MStoreIfcVertices(model); MF1.CVD1.MUpdateVertexDataList(); MF1.CND1.MAddnodeinlist("", "", "", "", new Vector3(3, 4, 0), Vector3.Zero, false); MF1.CV1.MProjvolsize(); });
             TestApp.Frames();
             MF1.CV1.MCalculateScreenCo();
+            var v1 = MF1.CVD1.IFCVertexData[0];
+            var v2 = MF1.CVD1.IFCVertexData[1];
             TestApp.Menu("Edit", "Measure", "Vertices To Vertices");
             TestApp.Click(v1.VScoords.X, v1.VScoords.Y);
             var f = SecondClick(() => TestApp.Click(v2.VScoords.X, v2.VScoords.Y), () => TestApp.Open<Form127>(), out Thread t);
             Assert.Equal("5", f.Invoke(new System.Func<string>(() => Get<Label>(f, "lblDistance").Text)));
-            Assert.Equal("V1", f.Invoke(new System.Func<string>(() => Get<Label>(f, "lblFirstVertex").Text)));
+            Assert.Equal("IFC-V1", f.Invoke(new System.Func<string>(() => Get<Label>(f, "lblFirstVertex").Text)));
             f.BeginInvoke(new System.Action(() => Get<Button>(f, "btnStop").PerformClick()));
             Assert.True(t.Join(5000));
             Assert.False(MF1._vertexdimensionmode);
             Assert.False(v1.Selectionsts || v2.Selectionsts);
-            TestApp.UI(() => MF1.CVD1.VertexDataList = saved);
+            TestApp.UI(() => { MF1.CVD1.MStoreIfcVertices(null); MF1.CVD1.MUpdateVertexDataList(); });
         }
 
         // ---- helpers ----
@@ -340,8 +343,6 @@ namespace WELRENEX.Tests
             TestApp.UI(() =>
             {
                 TestApp.Form.ClearScene();
-                // Form107 is an MDI container in the real program; its skeleton is not yet.
-                if (!TestApp.Form._F107.IsMdiContainer) TestApp.Form._F107.IsMdiContainer = true;
                 MF1._nodedimensionmode = false;
                 MF1._vertexdimensionmode = false;
                 MF1.FromSelection = false;

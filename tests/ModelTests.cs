@@ -102,7 +102,7 @@ namespace WELRENEX.Tests
             Assert.True((Assert.Single(MF1.CD1.ReleaseNodes) - new Vector3(1.05f, 0, 0)).Length < 1e-5f);
         }
 
-        [Fact(Skip = "needs CAddbeam.CreateBeam")]
+        [Fact]
         public void InsertNodes_SplitsSelectedBeams()
         {
             ModelHelp.Open(ModelHelp.Model(
@@ -140,7 +140,6 @@ namespace WELRENEX.Tests
         public void EditorFile_ReadsJointsMembersUnitAndReleases()
         {
             TestApp.UI(() => TestApp.Form.ClearScene());
-            ModelHelp.Grids();
             string path = ModelHelp.Write(".std",
                 "STAAD SPACE\n* comment 9 9 9\nUNIT MMS KN\njoint coordinates\n1 0 0 0; 2 5000 0 0; 3 5000 -\n  3000 -250;\n" +
                 "UNIT METER KN\nMEMB INCI\n1 1 2; 2 2 3;\nMEMBER PROPERTY\n1 2 PRIS YD 0.3\nMEMBER RELEASE\n2 START MZ\n1 TO 2 END MY\nFINISH\n");
@@ -210,22 +209,10 @@ namespace WELRENEX.Tests
         public static void Open(CSaveModel AModel)
         {
             TestApp.UI(() => TestApp.Form.ClearScene());
-            Grids();
             string path = Write(".str", JsonSerializer.Serialize(AModel));
             TestApp.UI(() => TestApp.MF1.CFS1.OpenProject(path));
             TestApp.WaitFor(() => TestApp.MF1.CBD1._Beams.Count == AModel.Beams.Count && TestApp.MF1.CND1._Nodes.Count == AModel.Nodes.Count);
             TestApp.Frames();
         }
-
-        /// <summary>
-        /// Gives the node and beam grids columns while Form104/Form106 are skeletons (CFiles fills
-        /// them by position); does nothing once the forms have their own.
-        /// </summary>
-        public static void Grids() => TestApp.UI(() =>
-        {
-            foreach (var (grid, count) in new[] { (TestApp.MF1.Gfn.dataGridView1, 12), (TestApp.MF1.Gfb.dataGridView1, 21) })
-                if (grid.ColumnCount == 0)
-                    for (int i = 0; i < count; i++) grid.Columns.Add("C" + i, "C" + i);
-        });
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 using COMPUTERGRAPHICS3D;
 using OpenTK;
@@ -28,6 +29,9 @@ namespace WELRENEX.Tests
             var mf = TestApp.MF1;
             TestApp.UI(() =>
             {
+                // Windows other tests left open on top of the 3D view are closed first.
+                foreach (var open in Application.OpenForms.Cast<Form>().Where(o => o.Owner == null && o.MdiParent == null && !(o is Form101)).ToList())
+                    open.Close();
                 TestApp.Form.ClearScene();
                 mf.CND1.MAddnodeinlist("", "", "", "", new Vector3(0, 0, 0), Vector3.Zero, false);
                 mf.CND1.MAddnodeinlist("", "", "", "", new Vector3(6, 3, 2), Vector3.Zero, false);
@@ -46,7 +50,7 @@ namespace WELRENEX.Tests
 
             // The cursor's screen and world coordinates show in Form101's labels; the world point
             // lies under the cursor.
-            Xdo($"mousemove {mid.X + 40} {mid.Y - 30}");
+            Xdo($"mousemove {mid.X} {mid.Y} sleep 0.1 mousemove {mid.X + 40} {mid.Y - 30}");
             var labels = TestApp.UI(() => new[] { Label(f, "lblScreenX"), Label(f, "lblScreenY"), Label(f, "lblWorldX") });
             Assert.Equal(((int)(mf.Vpw / 2) + 40).ToString(), labels[0]);
             Assert.Equal(((int)(mf.Vph / 2) - 30).ToString(), labels[1]);

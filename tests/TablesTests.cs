@@ -187,7 +187,7 @@ namespace WELRENEX.Tests
             TestApp.UI(() => f118.Close());
         }
 
-        [Fact(Skip = "needs Form105 to keep AF118/AF124 in _F118/_F124 (CPlateDraw reaches Form118 and Form124 through it)")]
+        [Fact]
         public void PlateDrawnByClicksIsListedAndEditedInTheFormsOfPlates()
         {
             Reset();
