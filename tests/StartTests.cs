@@ -84,6 +84,33 @@ namespace WELRENEX.Tests
             Assert.NotEqual(width * 0.9f, fitted);
         }
 
+        [Fact]
+        public void FileNewRestartsTheViewWithAnEmptyModel()
+        {
+            var mf = TestApp.MF1;
+            for (int i = 0; i < 3; i++)
+            {
+                TestApp.UI(() =>
+                {
+                    mf.CND1.MAddnodeinlist("", "", "", "", new Vector3(i, 1, 0), Vector3.Zero, false);
+                    mf.MBnodesbuttontatus("Yes");
+                });
+                TestApp.Frames();
+                var old = mf.MW;
+                // What File > New does once the project is created.
+                TestApp.UI(() => TestApp.Form.ReloadProjectUI());
+                TestApp.WaitFor(() => mf.MW != null && mf.MW != old && mf.MW.Exists);
+                Assert.Empty(mf.CND1._Nodes);
+                Assert.Equal("Structure", TestApp.UI(() => TestApp.Form._F102.TreeViewControl.Nodes[0].Text));
+            }
+            // The new view draws frames.
+            int frames = 0;
+            EventHandler<FrameEventArgs> count = (o, e) => frames++;
+            mf.MW.RenderFrame += count;
+            TestApp.WaitFor(() => frames > 3);
+            mf.MW.RenderFrame -= count;
+        }
+
         static string Label(Form101 AForm, string AName)
         {
             var field = typeof(Form101).GetField(AName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);

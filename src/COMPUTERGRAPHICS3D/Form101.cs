@@ -544,10 +544,12 @@ namespace COMPUTERGRAPHICS3D
         {
             if (MF1.MW != null)
             {
-                // MW is set to null first, so Form101_Resize returns early while the windows are
-                // being rebuilt.
-                MF1.MW.Close();
-                MF1.MW = null;
+                // Close only asks the render thread to stop. Start sets MW to null once that
+                // thread has left its loop, so no frame still draws through MW, and from then on
+                // Form101_Resize returns early while the windows are being rebuilt.
+                var window = MF1.MW;
+                window.Close();
+                while (MF1.MW == window) Application.DoEvents();
             }
             if (_F102 != null)
             {
