@@ -2,120 +2,17 @@ using COMPUTERGRAPHICS3D;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
 using System;
-using System.Linq;
 
 namespace WELRENEX
 {
     /// <summary>
-    /// Draws visible "S2" beams as translucent solid round bars of diameter D, in the same way as
-    /// CICrossSection draws I-sections.
+    /// Draws visible "S2" beams as translucent solid round bars of diameter D.
     /// </summary>
-    public class CCircleSection
+    public class CCircleSection : CProfileSection
     {
-        public CMainframe _MF1 { get; set; }
-
-        public void MInitialize(CMainframe AMF1)
-        {
-            _MF1 = AMF1;
-        }
-
         public void MDrawCircleSection()
         {
-            bool lightingEnabled = GL.IsEnabled(EnableCap.Lighting);
-            bool light0Enabled = GL.IsEnabled(EnableCap.Light0);
-            bool depthTestEnabled = GL.IsEnabled(EnableCap.DepthTest);
-            bool colorMaterialEnabled = GL.IsEnabled(EnableCap.ColorMaterial);
-
-            try
-            {
-                GL.Disable(EnableCap.ColorMaterial);
-                GL.Enable(EnableCap.Lighting);
-                GL.Enable(EnableCap.Light0);
-                GL.Enable(EnableCap.DepthTest);
-
-                float[] lightPosition = { 3.0f, 3.0f, 6.0f, 1.0f };
-                GL.Light(LightName.Light0, LightParameter.Position, lightPosition);
-                GL.LightModel(LightModelParameter.LightModelTwoSide, 1);
-
-                GL.Enable(EnableCap.Blend);
-                GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
-                GL.DepthMask(false);
-
-                foreach (var beam in _MF1.CBD1._Beams.ToList())
-                {
-                    if (!beam.InViewB || beam.ProfileType != "S2")
-                        continue;
-
-                    float beta = 0f;
-                    float.TryParse(beam.BetaV, out beta);
-                    DrawCircleAlongBeam(beam, beta);
-                }
-            }
-            finally
-            {
-                if (!lightingEnabled)
-                    GL.Disable(EnableCap.Lighting);
-                if (!light0Enabled)
-                    GL.Disable(EnableCap.Light0);
-                if (!depthTestEnabled)
-                    GL.Disable(EnableCap.DepthTest);
-                if (colorMaterialEnabled)
-                    GL.Enable(EnableCap.ColorMaterial);
-
-                GL.DepthMask(true);
-                GL.Disable(EnableCap.Blend);
-            }
-        }
-
-        /// <summary>
-        /// Local frame as in CICrossSection: X along the offset beam, Y section depth, Z section
-        /// width, origin at the midpoint, then beta about X.
-        /// </summary>
-        private void DrawCircleAlongBeam(CBeamData beam, float beta)
-        {
-            Vector3 start = beam.Startcord + beam.GStartOffset;
-            Vector3 end = beam.Endcord + beam.GEndOffset;
-            Vector3 dir = end - start;
-            float length = dir.Length;
-            if (length < 1e-4f) return;
-
-            Vector3 X = Vector3.Normalize(dir);
-            Vector3 up = new Vector3(0, 1, 0);
-            if (Math.Abs(Vector3.Dot(X, up)) > 0.999f)
-                up = new Vector3(0, 0, 1);
-            Vector3 Z = Vector3.Normalize(Vector3.Cross(X, up));
-            Vector3 Y = Vector3.Normalize(Vector3.Cross(Z, X));
-            Vector3 midpoint = (start + end) * 0.5f;
-
-            GL.PushMatrix();
-            GL.Translate(midpoint);
-            Matrix4 rotationMatrix = new Matrix4(
-                X.X, X.Y, X.Z, 0,
-                Y.X, Y.Y, Y.Z, 0,
-                Z.X, Z.Y, Z.Z, 0,
-                0, 0, 0, 1);
-            GL.MultMatrix(ref rotationMatrix);
-            GL.Rotate(beta, 1, 0, 0);
-
-            float alpha = 0.6f;
-            GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Ambient, new float[] { 0.6f, 0.1f, 0.6f, alpha });
-            GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Diffuse, new float[] { 0.8f, 0.2f, 0.8f, alpha });
-            GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Specular, new float[] { 0.5f, 0.5f, 0.5f, alpha });
-            GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Shininess, 50f);
-
-            if (_MF1._drawWireframe)
-            {
-                GL.LineWidth(1);
-                GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Line);
-            }
-            else
-            {
-                GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Fill);
-            }
-
-            DrawCylinder(beam, length * 0.5f, beam.D / 2000f, X, Y, Z, midpoint, beta);
-
-            GL.PopMatrix();
+            MDrawSections("S2");
         }
 
         const int Segments = 24;
@@ -125,8 +22,9 @@ namespace WELRENEX
         /// beam's local offset of that end. Stores the ring points and side faces while profile
         /// vertices are not stored.
         /// </summary>
-        private void DrawCylinder(CBeamData beam, float half, float r, Vector3 X, Vector3 Y, Vector3 Z, Vector3 midpoint, float beta)
+        protected override void MDrawProfile(CBeamData beam, float half, Vector3 X, Vector3 Y, Vector3 Z, Vector3 midpoint, float beta)
         {
+            float r = beam.D / 2000f;
             Vector3 s = beam.LStartOffset;
             Vector3 e = beam.LEndOffset;
             var ring0 = new Vector3[Segments];
