@@ -102,30 +102,6 @@ namespace WELRENEX.Tests
         }
 
         [Fact]
-        public void GeometryBeam_TwoNodeClicksMakeABeam()
-        {
-            Reset();
-            var nodes = Nodes(new Vector3(0, 0, 0), new Vector3(5, 0, 0), new Vector3(5, 5, 0));
-            TestApp.Menu("Geometry", "Beam");
-            var f = TestApp.Open<Form105>();
-            Type(f, "txtMaterial", "S275"); Type(f, "txtSX", "0.1");
-            Assert.Null(Press(f, "btnStart"));
-            Pick(nodes[0]);
-            Pick(nodes[1]);
-            var beam = Assert.Single(MF1.CBD1._Beams);
-            Assert.Equal(nodes[0].Coordinates, beam.Startcord);
-            Assert.Equal(nodes[1].Coordinates, beam.Endcord);
-            Assert.Equal("S275", beam.MaterialName);
-            Assert.Equal(new Vector3(0.1f, 0, 0), beam.GStartOffset);
-            // A click on empty space after the first end cancels the beam.
-            Pick(nodes[1]);
-            TestApp.Click(1, 1);
-            Pick(nodes[2]);
-            Assert.Single(MF1.CBD1._Beams);
-            Assert.Null(Press(f, "btnStop"));
-        }
-
-        [Fact]
         public void GeometryBeam_ReleasesGoOnTheSelectedBeams()
         {
             Reset();

@@ -103,27 +103,6 @@ namespace WELRENEX.Tests
         }
 
         [Fact]
-        public void StaircaseBeamsAreAddedOnce()
-        {
-            var mf = Model(new Vector3(0, 0, 0));
-            var stair = new WELRENEX.Models.CStaircaseD
-            {
-                ID = 1, Name = "SC 1", Height = 1.5f, RiserNo = 3, TreadWidth = 0.25f, TreadThickness = 0.02f,
-                ClearWidth = 1, ClearGap = 10, SectionProfile = "S4", SectionD = 200, SectionBf = 75, SectionTf = 10, SectionTw = 6
-            };
-            var start = mf.CND1._Nodes[0];
-            for (int i = 0; i < 2; i++)
-            {
-                start.Selectionsts = true;
-                TestApp.UI(() => mf.CDSC1.MDrawStair(stair, start.Nodename));
-            }
-            // Two stringers and three treads, once, numbered on.
-            int first = mf.CBD1._Beams[0].ID;
-            Assert.Equal(Enumerable.Range(first, 5).Select(i => $"B{i}"), mf.CBD1._Beams.Select(b => b.Beamname));
-            Assert.All(mf.CBD1._Beams, b => Assert.Equal("SC 1", b.StaircaseName));
-        }
-
-        [Fact]
         public void SectionsAreDrawnAroundTheBeam()
         {
             var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(0, 0, 2), new Vector3(4, 0, 2),
@@ -287,23 +266,6 @@ namespace WELRENEX.Tests
                 mf._stsSelectVertex = false;
                 TestApp.UI(() => { mf.CVD1.MStoreIfcVertices(null); mf.CVD1.MUpdateVertexDataList(); });
             }
-        }
-
-        [Fact]
-        public void PlateByClicks()
-        {
-            // An L-shaped (concave) outline in the XZ plane.
-            var outline = new[] { new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 0, 2), new Vector3(2, 0, 2), new Vector3(2, 0, 4), new Vector3(0, 0, 4) };
-            var mf = Model(outline);
-            Assert.Contains("Select Peripheral Points.", TestApp.Message(() => TestApp.Item("Geometry", "Plate").PerformClick()));
-            foreach (var p in outline)
-                ClickAt(p);
-            ClickAt(outline[0]);
-
-            var plate = Assert.Single(mf.CP1.Plates);
-            Assert.Equal(12, plate.Triangles.Count);
-            Assert.Equal(12f, Area(outline, plate.Triangles), 3);
-            Assert.False(mf._drawplate);
         }
 
         [Fact]

@@ -128,24 +128,9 @@ namespace WELRENEX.Tests
             Assert.Equal(new Vector3(0, 0, 4), start.Coordinates);
             Assert.Equal(50, copy.ClearGap);
             Assert.False(b1.beamSelectionsts);
-            // MDrawStair ran from that node: the top of the far stringer exists.
+            // MDrawStair ran from that node: two stringers and four treads, the top of the far stringer.
+            Assert.Equal(6, MF1.CBD1._Beams.Count(b => b.StaircaseName == "SC 2"));
             Assert.Contains(MF1.CND1._Nodes, n => (n.Coordinates - new Vector3(1, 1, 5)).Length < 0.001f);
-            TestApp.UI(() => { f.Close(); MF1.CDSC1.Staircases.Clear(); });
-        }
-
-        [Fact]
-        public void CopyStairs_DrawsTheBeamsOfTheCopy()
-        {
-            Reset();
-            Nodes(new Vector3(0, 0, 0));
-            var stair = new CStaircaseD { ID = 1, Name = "SC 1", Height = 1, RiserNo = 4, TreadWidth = 0.25f, TreadThickness = 0.02f, ClearWidth = 1, ClearGap = 50, SectionProfile = "S1", SectionD = 200, SectionBf = 20 };
-            TestApp.UI(() => { MF1.CDSC1.Staircases.Clear(); MF1.CND1._Nodes[0].Selectionsts = true; MF1.CDSC1.MDrawStair(stair, "N1"); MF1.CDSC1.Staircases.Add(stair); });
-            int beams = MF1.CBD1._Beams.Count;
-            TestApp.UI(() => { foreach (var b in MF1.CBD1._Beams) b.beamSelectionsts = true; });
-            var f = Show<Form113>("Edit", "Copy", "Stairs");
-            TestApp.UI(() => { Get<TextBox>(f, "txtX").Text = "3"; Get<Button>(f, "btnCopy").PerformClick(); });
-            Assert.Equal(2 * beams, MF1.CBD1._Beams.Count);
-            Assert.Equal(beams, MF1.CBD1._Beams.Count(b => b.StaircaseName == "SC 2"));
             TestApp.UI(() => { f.Close(); MF1.CDSC1.Staircases.Clear(); });
         }
 
