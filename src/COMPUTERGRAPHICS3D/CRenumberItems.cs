@@ -32,6 +32,9 @@ namespace COMPUTERGRAPHICS3D
             int counter = 1;
             foreach (var node in sortedNodes)
             {
+                // ID follows too: the node table and the saved file carry it, and opening a file
+                // takes Nodeno from it.
+                node.ID = counter;
                 node.Nodeno = counter;
                 node.Nodename = $"N{counter}";
                 counter++;

@@ -121,7 +121,7 @@ namespace WELRENEX
                     LastNode = lastNode?.Nodeno ?? 0,
                     Property = beam.SectionName,
                     Material = beam.MaterialName,
-                    Beta = beam.BetaV.ToString(),
+                    Beta = beam.BetaV,
                     BeamLength = length,
                     Shapecode = beam.ProfileType,
                     StartRelease = beam.StartReleases ? 1 : 0,

@@ -227,9 +227,8 @@ namespace WELRENEX
         }
 
         /// <summary>
-        /// Builds the model from the node data and optimised members, not from the grids. Only the
-        /// folder is updated, so a later MSaveCurrrentProject writes into that folder under the
-        /// previous project name.
+        /// Builds the model from the node data and optimised members, not from the grids. The
+        /// project target is left as it is, so a later MSaveCurrrentProject still saves the project.
         /// </summary>
         public void SaveProjectforATOP(string filePath)
         {    
@@ -237,7 +236,6 @@ namespace WELRENEX
             UpdateModelforATOP();
 
             // Save project
-            _currentProject = Path.GetDirectoryName(filePath);                    
             var options = new JsonSerializerOptions { WriteIndented = true };
             string json = JsonSerializer.Serialize(_MF1.CSM1, options);
             File.WriteAllText(filePath, json);

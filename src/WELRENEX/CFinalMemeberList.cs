@@ -50,8 +50,8 @@ namespace WELRENEX
         }
 
         /// <summary>
-        /// Bracing takes its section sizes from the bracing item itself. Only the shape code comes
-        /// from beam data. Releases are not set here.
+        /// Bracing takes its section sizes and releases from the bracing item itself. Only the shape
+        /// code comes from beam data.
         /// </summary>
         private CFinalMembers ConvertBracing(CMemeberList item)
         {
@@ -73,7 +73,9 @@ namespace WELRENEX
                 MemD = item.ColD,
                 MemBF = item.ColBF,
                 MemTF = item.ColTF,
-                MemTW = item.ColTW
+                MemTW = item.ColTW,
+                MemStartRel = item.FinalStartRelease,
+                MemEndRel = item.FinalEndRelease
             };
         }
 
