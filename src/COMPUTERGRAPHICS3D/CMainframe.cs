@@ -1856,6 +1856,8 @@ namespace COMPUTERGRAPHICS3D
 
             foreach (var node in AllNodes)
             {
+                // Nodes hidden by View > View Selected get no label.
+                if (!node.InViewN) continue;
                 Vector3 worldPos = new Vector3(node.Coordinates);
                 Vector3 screenPos = Vector3.Project(
                     worldPos,
@@ -1883,6 +1885,7 @@ namespace COMPUTERGRAPHICS3D
 
             foreach (var beam in AllBeam)
             {
+                if (!beam.InViewB) continue;
                 // Calculate beam midpoint
                 Vector3 midWorld = (beam.Startcord + beam.Endcord) / 2.0f;
 
@@ -1908,6 +1911,7 @@ namespace COMPUTERGRAPHICS3D
 
             foreach (CBeamData beam in AllBeam)
             {
+                if (!beam.InViewB) continue;
                 // A quarter along the beam, so the beta does not cover the beam number at the midpoint.
                 Vector3 startLocation = beam.Startcord + (beam.Endcord - beam.Startcord) / 4;
                 Vector3 screen = Vector3.Project(startLocation, 0, 0, Vpw, Vph, 0.0f, 1.0f, MVP);

@@ -91,7 +91,8 @@ namespace COMPUTERGRAPHICS3D
                 InViewN = AInViewN
             };
 
-            _Nodes.Add(node);
+            // A new list is assigned, so the render thread's loops over the old one are not broken.
+            _Nodes = new List<CNodeData>(_Nodes) { node };
         }
 
         public List<CNodeData> MGetallnode()

@@ -46,6 +46,8 @@ namespace WELRENEX
 
             foreach (var beam in beams)
             {
+                // Beams hidden by View > View Selected get no marker.
+                if (!beam.InViewB) continue;
                 Vector3 start = beam.Startcord;
                 Vector3 end = beam.Endcord;
 
@@ -178,6 +180,7 @@ namespace WELRENEX
 
             foreach (var beam in beams)
             {
+                if (!beam.InViewB) continue;
                 var A = beam.Startcord;
                 var B = beam.Endcord;
 
@@ -221,6 +224,7 @@ namespace WELRENEX
 
             foreach (var beam in _MF1.CBD1._Beams)
             {
+                if (!beam.InViewB) continue;
                 Vector3 A = beam.Startcord;
                 Vector3 B = beam.Endcord;
 

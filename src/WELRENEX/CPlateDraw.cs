@@ -88,6 +88,8 @@ namespace WELRENEX
                     {
                         i.Selectionsts = false; 
                     }
+                    // Each click also put the node in the node selection (MNodeSelectcursor), which Delete > Node reads.
+                    _MF1.CND1.CNS1._Selectednodes.RemoveAll(n => CurrentPoints.Any(p => p.Nodename == n));
 
                     CurrentPoints.Clear();
                     firstnode = null;

@@ -161,6 +161,8 @@ namespace WELRENEX
 
         private void MClearpicks()
         {
+            // The picks also went into the node selection (MNodeSelectcursor), which Delete > Node reads.
+            _MF1.CND1.CNS1._Selectednodes.RemoveAll(n => n == _MF1.ReferenceNode?.Nodename || n == _MF1.CBC1._TargetNode?.Nodename);
             if (_MF1.ReferenceNode != null)
                 _MF1.ReferenceNode.Selectionsts = false;
             if (_MF1.CBC1._TargetNode != null)
