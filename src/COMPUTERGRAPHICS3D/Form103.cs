@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using OpenTK;
 using WELRENEX;
@@ -27,20 +26,14 @@ namespace COMPUTERGRAPHICS3D
                 return;
             }
 
-            // MAddnodeinlist appends to the list it holds. It runs on a copy that then replaces
-            // _Nodes, so the render thread's foreach never sees the list change.
-            CNodeData ND = _MF1.CND1;
-            CNodeData copy = new CNodeData { _Nodes = new List<CNodeData>(ND._Nodes), _nextID = ND._nextID, _nextNodeNo = ND._nextNodeNo };
-            copy.MAddnodeinlist(txtSite.Text.Trim(), txtZone.Text.Trim(), txtDept.Text.Trim(), txtStructure.Text.Trim(), new Vector3(x, y, z), Vector3.Zero, false);
+            int count = _MF1.CND1._Nodes.Count;
+            _MF1.CND1.MAddnodeinlist(txtSite.Text.Trim(), txtZone.Text.Trim(), txtDept.Text.Trim(), txtStructure.Text.Trim(), new Vector3(x, y, z), Vector3.Zero, false);
             // A point within 0.01 of an existing node is dropped.
-            if (copy._Nodes.Count == ND._Nodes.Count)
+            if (_MF1.CND1._Nodes.Count == count)
             {
                 MessageBox.Show("A node already exists at this position.");
                 return;
             }
-            ND._nextID = copy._nextID;
-            ND._nextNodeNo = copy._nextNodeNo;
-            ND._Nodes = copy._Nodes;
 
             // Nodes are drawn only while _stsAddNode is "Yes".
             _MF1.MBnodesbuttontatus("Yes");
