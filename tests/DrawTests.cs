@@ -37,6 +37,8 @@ namespace WELRENEX.Tests
         public void BeamByClicks()
         {
             var mf = Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 3, 0));
+            // No Select > Node method left by another test applies the picks on a later frame.
+            TestApp.UI(() => mf.CND1.CNS1._Methodselected = null);
             TestApp.Menu("Geometry", "Beam");
             var f105 = TestApp.Open<Form105>();
             // START puts the 3D window in beam mode with the typed offsets.
@@ -62,6 +64,7 @@ namespace WELRENEX.Tests
                 Assert.Equal(new Vector3(0, 0.5f, 0), beam.GStartOffset);
                 Assert.Equal(Vector3.Zero, beam.LStartOffset);
                 Assert.False(mf.CND1._Nodes[0].Selectionsts);
+                Assert.Empty(mf.CND1.CNS1._Selectednodes); // Delete > Node would take the beam's ends
 
                 // A click on empty space drops a half-drawn beam.
                 ClickAt(new Vector3(4, 0, 0));
@@ -118,15 +121,19 @@ namespace WELRENEX.Tests
                 b.ProfileType = types[i];
             }
 
-            // The drawers store every frame (profile vertices are not marked stored while the last
-            // beam is not an I-section), so a whole frame's set is waited for.
+            // The drawers store the vertices once after the beam count changes; a frame may have
+            // stored them before the sections above were set, so a whole set is asked for again
+            // until one is read.
             CVertexData[] v = null;
             CFaceData[] faces = null;
             TestApp.WaitFor(() =>
             {
                 v = mf.CVD1.ProfileVertexData.ToArray();
                 faces = mf.CVD1.FaceDataList.ToArray();
-                return v.Length == 8 + 48 + 16 + 24 + 8 && faces.Length == 6 + 24 + 12 + 18 + 6;
+                if (v.Length == 8 + 48 + 16 + 24 + 8 && faces.Length == 6 + 24 + 12 + 18 + 6) return true;
+                mf.CIS1.nob = 0;
+                Thread.Sleep(100);
+                return false;
             });
             string[] names = mf.CBD1._Beams.Select(b => b.Beamname).ToArray();
             Vector3[] Of(int ABeam) => v.Where(x => x.VertexName.StartsWith(names[ABeam] + "-V")).Select(x => x.GlobalCoordinate).ToArray();

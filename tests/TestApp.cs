@@ -132,10 +132,17 @@ namespace WELRENEX.Tests
                 foreach (var t in Texts(c)) yield return t;
         }
 
+        static bool Try(Func<bool> ACondition, DateTime AEnd)
+        {
+            try { return ACondition(); }
+            catch (Exception e) when ((e is ArgumentException || e is InvalidOperationException) && DateTime.Now < AEnd) { return false; }
+        }
+
         public static void WaitFor(Func<bool> ACondition, int AMs = 20000)
         {
             var end = DateTime.Now.AddMilliseconds(AMs);
-            while (!ACondition())
+            // The condition may read lists that the render thread is filling: a read that fails is retried.
+            while (!Try(ACondition, end))
             {
                 if (DateTime.Now > end) throw new TimeoutException();
                 Thread.Sleep(20);

@@ -549,7 +549,18 @@ namespace COMPUTERGRAPHICS3D
 
         }
 
-        void renderF(object o, EventArgs e)//The rendering Event
+        /// <summary>
+        /// The UI thread changes the model lists while a frame reads them here. A frame that meets
+        /// a list changed under it is dropped and the next frame draws the model again, so the
+        /// view's thread does not end.
+        /// </summary>
+        void renderF(object o, EventArgs e)
+        {
+            try { MRenderframe(o, e); }
+            catch (Exception ex) when (ex is InvalidOperationException || ex is NullReferenceException || ex is ArgumentOutOfRangeException) { }
+        }
+
+        void MRenderframe(object o, EventArgs e)//The rendering Event
         {
 
             if (_pendingRebuildModel != null)

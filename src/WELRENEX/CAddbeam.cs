@@ -97,6 +97,8 @@ namespace WELRENEX
         {
             if (firstnode != null)
                 firstnode.Selectionsts = false;
+            // The picks also went into the node selection (MNodeSelectcursor), which Delete > Node reads.
+            _MF1.CND1.CNS1._Selectednodes.RemoveAll(n => n == firstnode?.Nodename);
             firstnode = null;
             nodeclickcounter = 0;
             Islineactive = false;
@@ -126,6 +128,7 @@ namespace WELRENEX
 
             CreateBeam(firstnode, AClickednode, _F105.ProfileType, _F105.SectionName, _F105.MaterialName, _F105.BetaAngle,
                 AGStartOffset, AGEndOffset, ALStartOffset, ALEndOffset);
+            _MF1.CND1.CNS1._Selectednodes.RemoveAll(n => n == AClickednode.Nodename);
             CancelBeamMode();
             _F106.MPrintbeamlist();
         }
