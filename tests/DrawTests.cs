@@ -263,14 +263,19 @@ namespace WELRENEX.Tests
                 ClickAt(new Vector3(2, 4, 0));
                 Assert.Equal(new[] { "IFC-V3" }, mf.CVD1._Selectedvertices);
                 Assert.True(mf.CVD1.IFCVertexData[2].Selectionsts);
+                // Select > Vertices shows the vertices: the picked one red, the others blue.
+                Assert.Contains(Pixels(new Vector3(2, 4, 0), 1), c => c.R > 200 && c.B < 60);
+                Assert.Contains(Pixels(new Vector3(0, 2, 0), 1), c => c.B > 150 && c.R < 60);
 
                 TestApp.Menu("Select", "Unselect Vertices");
                 Assert.Empty(mf.CVD1._Selectedvertices);
                 Assert.DoesNotContain(mf.CVD1.VertexDataList, x => x.Selectionsts);
+                Assert.DoesNotContain(Pixels(new Vector3(0, 2, 0), 1), Drawn);
             }
             finally
             {
                 mf._stsSelectVertex = false;
+                mf._drawVertices = false;
                 TestApp.UI(() => { mf.CVD1.MStoreIfcVertices(null); mf.CVD1.MUpdateVertexDataList(); });
             }
         }

@@ -140,8 +140,10 @@ namespace WELRENEX.Tests
                 MF1.CND1.MAddnodeinlist("S", "Z", "D", "ST", new Vector3(0, 0, 0), Vector3.Zero, true);
                 MF1.CND1.MAddnodeinlist("S", "Z", "D", "ST", new Vector3(3, 0, 0), Vector3.Zero, false);
                 MF1.CND1.CNS1._Selectednodes.Add(MF1.CND1._Nodes[0].Nodename);
-                MF1.CBD1._Beams.Add(new CBeamData { ID = 1, Beamname = "B1", Startcord = new Vector3(3, 0, 0), Endcord = new Vector3(3, 3, 0), beamSelectionsts = true });
+                MF1.CBD1._Beams.Add(new CBeamData { ID = 1, Beamname = "B1", Startcord = new Vector3(0, 0, 0), Endcord = new Vector3(3, 0, 0), beamSelectionsts = true });
+                F._F106.MPrintbeamlist();
             });
+            Assert.Equal(1, TestApp.UI(() => F._F106.dataGridView1.Rows.Count));
 
             TestApp.Menu("Display", "Selected Item Table");
             var f111 = TestApp.Open<Form111>();
@@ -149,9 +151,12 @@ namespace WELRENEX.Tests
             Assert.Equal(1, TestApp.UI(() => Control<DataGridView>(f111, "dataGridView1").Rows.Count));
             Assert.Equal("B1", TestApp.UI(() => Control<DataGridView>(f111, "dataGridView2").Rows[0].Cells["BeamName"].Value));
 
-            // Edit > Delete > Node refreshes the table it was given in Form101_Load: the one on screen.
+            // Edit > Delete > Node refreshes the tables it was given in Form101_Load: the ones on screen.
             TestApp.Menu("Edit", "Delete", "Node");
             Assert.Equal(0, TestApp.UI(() => Control<DataGridView>(f111, "dataGridView1").Rows.Count));
+            // The beam on the deleted node leaves the Beam Data Table, which Save reads, and the
+            // selected-beam list.
+            Assert.Equal(0, TestApp.UI(() => F._F106.dataGridView1.Rows.Count + Control<DataGridView>(f111, "dataGridView2").Rows.Count));
 
             TestApp.UI(() => f111.Close());
             Assert.False(TestApp.UI(() => f111.Visible || f111.IsDisposed));

@@ -1249,6 +1249,7 @@ namespace COMPUTERGRAPHICS3D
         private void verticesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             MF1._stsSelectVertex = true;
+            MF1._drawVertices = true;
         }
 
         private void unselectVerticesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1265,6 +1266,7 @@ namespace COMPUTERGRAPHICS3D
             MF1.ClickedVertex = null;
 
             MF1._stsSelectVertex = false;
+            MF1._drawVertices = false;
         }
 
         private void showToolStripMenuItem5_Click(object sender, EventArgs e)

@@ -66,6 +66,8 @@ namespace WELRENEX
             // both filters ran.
             _F111.MLoadselectednode();
             _F104.MPrintnodelist();
+            _F106.MPrintbeamlist();
+            _F111.MLoadselectedbeam();
         }
         public void MDeleteSelectedBeams()
         {
