@@ -5,11 +5,9 @@ using System.Threading;
 using System.Windows.Forms;
 using COMPUTERGRAPHICS3D;
 using OpenTK;
-using OpenTK.Graphics.OpenGL;
 using WELRENEX.IFC;
 using WELRENEX.Plate;
 using Xunit;
-using Color = System.Drawing.Color;
 
 namespace WELRENEX.Tests
 {
@@ -26,11 +24,11 @@ namespace WELRENEX.Tests
             Beam(0, 1);
             mf.CND1._Nodes[1].Selectionsts = true;
 
-            Assert.Contains(Pixels(new Vector3(0, 0, 0), 1), c => c.B > 150 && c.R < 60);  // blue node
-            Assert.Contains(Pixels(new Vector3(4, 0, 0), 1), c => c.R > 200 && c.B < 60);  // red: selected
-            Assert.Contains(Pixels(new Vector3(2, 0, 0), 1), Drawn); // black line
+            Assert.Contains(TestApp.Pixels(new Vector3(0, 0, 0), 1), c => c.B > 150 && c.R < 60);  // blue node
+            Assert.Contains(TestApp.Pixels(new Vector3(4, 0, 0), 1), c => c.R > 200 && c.B < 60);  // red: selected
+            Assert.Contains(TestApp.Pixels(new Vector3(2, 0, 0), 1), TestApp.Drawn); // black line
             mf.CBD1._Beams[0].InViewB = false;
-            Assert.DoesNotContain(Pixels(new Vector3(2, 0, 0), 1), Drawn);
+            Assert.DoesNotContain(TestApp.Pixels(new Vector3(2, 0, 0), 1), TestApp.Drawn);
         }
 
         [Fact]
@@ -50,10 +48,10 @@ namespace WELRENEX.Tests
             });
             try
             {
-                ClickAt(new Vector3(0, 0, 0));
+                TestApp.ClickAt(new Vector3(0, 0, 0));
                 Assert.True(mf.CND1._Nodes[0].Selectionsts);
-                ClickAt(new Vector3(0, 0, 0)); // same node again: still waiting for the end node
-                ClickAt(new Vector3(4, 0, 0));
+                TestApp.ClickAt(new Vector3(0, 0, 0)); // same node again: still waiting for the end node
+                TestApp.ClickAt(new Vector3(4, 0, 0));
                 var beam = Assert.Single(mf.CBD1._Beams);
                 Assert.Equal($"B{beam.ID}", beam.Beamname);
                 Assert.Equal(new Vector3(4, 0, 0), beam.Endcord);
@@ -67,11 +65,11 @@ namespace WELRENEX.Tests
                 Assert.Empty(mf.CND1.CNS1._Selectednodes); // Delete > Node would take the beam's ends
 
                 // A click on empty space drops a half-drawn beam.
-                ClickAt(new Vector3(4, 0, 0));
-                ClickAt(new Vector3(2, 1.5f, 0));
+                TestApp.ClickAt(new Vector3(4, 0, 0));
+                TestApp.ClickAt(new Vector3(2, 1.5f, 0));
                 Assert.Equal(0, mf.CAB1.nodeclickcounter);
                 Assert.False(mf.CND1._Nodes[1].Selectionsts);
-                ClickAt(new Vector3(4, 3, 0));
+                TestApp.ClickAt(new Vector3(4, 3, 0));
                 Assert.Single(mf.CBD1._Beams);
             }
             finally
@@ -161,15 +159,15 @@ namespace WELRENEX.Tests
             Beam(0, 1);
             // Labels start at the point and run right and down.
             Vector3 node = new Vector3(0, 4, 0), mid = new Vector3(0, 2, 0);
-            Assert.DoesNotContain(Pixels(node, 4, 14, 14), Drawn);
+            Assert.DoesNotContain(TestApp.Pixels(node, 4, 14, 14), TestApp.Drawn);
             TestApp.Menu("Display", "Node Number", "Show");
             TestApp.Menu("Display", "Beam Number", "Show");
-            Assert.Contains(Pixels(node, 4, 14, 14), Drawn);
-            Assert.Contains(Pixels(mid, 3, 8, 7), Drawn);
+            Assert.Contains(TestApp.Pixels(node, 4, 14, 14), TestApp.Drawn);
+            Assert.Contains(TestApp.Pixels(mid, 3, 8, 7), TestApp.Drawn);
             TestApp.Menu("Display", "Node Number", "Hide");
             TestApp.Menu("Display", "Beam Number", "Hide");
-            Assert.DoesNotContain(Pixels(node, 4, 14, 14), Drawn);
-            Assert.DoesNotContain(Pixels(mid, 3, 8, 7), Drawn);
+            Assert.DoesNotContain(TestApp.Pixels(node, 4, 14, 14), TestApp.Drawn);
+            Assert.DoesNotContain(TestApp.Pixels(mid, 3, 8, 7), TestApp.Drawn);
         }
 
         [Fact]
@@ -199,19 +197,19 @@ namespace WELRENEX.Tests
                 });
                 Assert.Equal(2, mf.CVV1._VXmax, 2);
 
-                Assert.Contains(Pixels(new Vector3(1, 1.5f, 1), 1), Drawn);
-                Assert.DoesNotContain(Pixels(new Vector3(3, 1.5f, 1), 1), Drawn); // clipped
-                Assert.Contains(Pixels(new Vector3(0, 1.5f, 2), 1), c => c.R > 200 && c.G > 80 && c.G < 180 && c.B < 60); // box edge
+                Assert.Contains(TestApp.Pixels(new Vector3(1, 1.5f, 1), 1), TestApp.Drawn);
+                Assert.DoesNotContain(TestApp.Pixels(new Vector3(3, 1.5f, 1), 1), TestApp.Drawn); // clipped
+                Assert.Contains(TestApp.Pixels(new Vector3(0, 1.5f, 2), 1), c => c.R > 200 && c.G > 80 && c.G < 180 && c.B < 60); // box edge
 
                 // Beams wholly outside the box cannot be picked; a cut beam can, on its inside part.
                 mf.MBbtnsltbeams_Click("Yes");
-                ClickAt(new Vector3(4, 0.75f, 1));
+                TestApp.ClickAt(new Vector3(4, 0.75f, 1));
                 Assert.Empty(mf.CBD1.CBS1._Selectedbeams);
-                ClickAt(new Vector3(1, 1.5f, 1));
+                TestApp.ClickAt(new Vector3(1, 1.5f, 1));
                 Assert.Equal(new[] { mf.CBD1._Beams[0].Beamname }, mf.CBD1.CBS1._Selectedbeams);
 
                 TestApp.Menu("View", "View Volume", "Display", "Off");
-                Assert.Contains(Pixels(new Vector3(3, 1.5f, 1), 1), Drawn);
+                Assert.Contains(TestApp.Pixels(new Vector3(3, 1.5f, 1), 1), TestApp.Drawn);
             }
             finally
             {
@@ -234,7 +232,7 @@ namespace WELRENEX.Tests
             TestApp.Menu("Select", "Vertices");
             try
             {
-                ClickAt(corner.GlobalCoordinate);
+                TestApp.ClickAt(corner.GlobalCoordinate);
                 Assert.Equal(new[] { name + "-V5" }, mf.CVD1._Selectedvertices);
             }
             finally
@@ -260,17 +258,17 @@ namespace WELRENEX.Tests
                 Assert.Equal(4, mf.CVD1.VertexDataList.Count);
 
                 TestApp.Menu("Select", "Vertices");
-                ClickAt(new Vector3(2, 4, 0));
+                TestApp.ClickAt(new Vector3(2, 4, 0));
                 Assert.Equal(new[] { "IFC-V3" }, mf.CVD1._Selectedvertices);
                 Assert.True(mf.CVD1.IFCVertexData[2].Selectionsts);
                 // Select > Vertices shows the vertices: the picked one red, the others blue.
-                Assert.Contains(Pixels(new Vector3(2, 4, 0), 1), c => c.R > 200 && c.B < 60);
-                Assert.Contains(Pixels(new Vector3(0, 2, 0), 1), c => c.B > 150 && c.R < 60);
+                Assert.Contains(TestApp.Pixels(new Vector3(2, 4, 0), 1), c => c.R > 200 && c.B < 60);
+                Assert.Contains(TestApp.Pixels(new Vector3(0, 2, 0), 1), c => c.B > 150 && c.R < 60);
 
                 TestApp.Menu("Select", "Unselect Vertices");
                 Assert.Empty(mf.CVD1._Selectedvertices);
                 Assert.DoesNotContain(mf.CVD1.VertexDataList, x => x.Selectionsts);
-                Assert.DoesNotContain(Pixels(new Vector3(0, 2, 0), 1), Drawn);
+                Assert.DoesNotContain(TestApp.Pixels(new Vector3(0, 2, 0), 1), TestApp.Drawn);
             }
             finally
             {
@@ -325,49 +323,6 @@ namespace WELRENEX.Tests
             var mf = TestApp.MF1;
             TestApp.UI(() => mf.CAB1.CreateBeam(mf.CND1._Nodes[AStart], mf.CND1._Nodes[AEnd], "", ASection, "", "0", Vector3.Zero, Vector3.Zero, Vector3.Zero, Vector3.Zero));
         }
-
-        static Vector2 Screen(Vector3 AWorld)
-        {
-            var mf = TestApp.MF1;
-            var p = Vector3.Project(AWorld, 0, 0, mf.Vpw, mf.Vph, 0f, 1f, mf.MVP);
-            return new Vector2(p.X, mf.Vph - p.Y);
-        }
-
-        static void ClickAt(Vector3 AWorld)
-        {
-            var s = Screen(AWorld);
-            TestApp.Click((float)Math.Round(s.X), (float)Math.Round(s.Y));
-        }
-
-        /// <summary>
-        /// Window pixels within ARadius of the screen point of AWorld moved by (ADx, ADy), read on
-        /// the render thread just after a frame was drawn.
-        /// </summary>
-        static List<Color> Pixels(Vector3 AWorld, int ARadius, int ADx = 0, int ADy = 0)
-        {
-            TestApp.Frames(2);
-            var mf = TestApp.MF1;
-            var s = Screen(AWorld);
-            int size = 2 * ARadius + 1;
-            var data = new byte[size * size * 4];
-            var done = new ManualResetEvent(false);
-            EventHandler<FrameEventArgs> read = null;
-            read = (o, e) =>
-            {
-                mf.MW.RenderFrame -= read;
-                GL.ReadPixels((int)s.X + ADx - ARadius, mf.Vph - 1 - ((int)s.Y + ADy) - ARadius, size, size, PixelFormat.Bgra, PixelType.UnsignedByte, data);
-                done.Set();
-            };
-            mf.MW.RenderFrame += read;
-            Assert.True(done.WaitOne(5000));
-            var result = new List<Color>();
-            for (int i = 0; i < size * size; i++)
-                result.Add(Color.FromArgb(data[4 * i + 2], data[4 * i + 1], data[4 * i]));
-            return result;
-        }
-
-        /// <summary>A dark or strongly coloured pixel, not the white background or a pale fill.</summary>
-        static bool Drawn(Color AColor) => AColor.GetBrightness() < 0.6;
 
         static void Extents(Vector3[] APoints, float AYmin, float AYmax, float AZmin, float AZmax)
         {

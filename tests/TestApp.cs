@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using COMPUTERGRAPHICS3D;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
+using Xunit;
+using Color = System.Drawing.Color;
 
 namespace WELRENEX.Tests
 {
@@ -96,6 +101,49 @@ namespace WELRENEX.Tests
             mf.MMouseclickdown(mf.MW, args);
             mf.MMouseclickUp(mf.MW, new OpenTK.Input.MouseButtonEventArgs((int)AX, (int)AY, AButton, false));
         }
+
+        static Vector2 Screen(Vector3 AWorld)
+        {
+            var mf = MF1;
+            var p = Vector3.Project(AWorld, 0, 0, mf.Vpw, mf.Vph, 0f, 1f, mf.MVP);
+            return new Vector2(p.X, mf.Vph - p.Y);
+        }
+
+        public static void ClickAt(Vector3 AWorld)
+        {
+            var s = Screen(AWorld);
+            Click((float)Math.Round(s.X), (float)Math.Round(s.Y));
+        }
+
+        /// <summary>
+        /// Window pixels within ARadius of the screen point of AWorld moved by (ADx, ADy), read on
+        /// the render thread just after a frame was drawn.
+        /// </summary>
+        public static List<Color> Pixels(Vector3 AWorld, int ARadius, int ADx = 0, int ADy = 0)
+        {
+            Frames(2);
+            var mf = MF1;
+            var s = Screen(AWorld);
+            int size = 2 * ARadius + 1;
+            var data = new byte[size * size * 4];
+            var done = new ManualResetEvent(false);
+            EventHandler<FrameEventArgs> read = null;
+            read = (o, e) =>
+            {
+                mf.MW.RenderFrame -= read;
+                GL.ReadPixels((int)s.X + ADx - ARadius, mf.Vph - 1 - ((int)s.Y + ADy) - ARadius, size, size, PixelFormat.Bgra, PixelType.UnsignedByte, data);
+                done.Set();
+            };
+            mf.MW.RenderFrame += read;
+            Assert.True(done.WaitOne(5000));
+            var result = new List<Color>();
+            for (int i = 0; i < size * size; i++)
+                result.Add(Color.FromArgb(data[4 * i + 2], data[4 * i + 1], data[4 * i]));
+            return result;
+        }
+
+        /// <summary>A dark or strongly coloured pixel, not the white background or a pale fill.</summary>
+        public static bool Drawn(Color AColor) => AColor.GetBrightness() < 0.6;
 
         /// <summary>
         /// Starts an action on the UI thread that is expected to show a message box, closes the box

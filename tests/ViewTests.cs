@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using COMPUTERGRAPHICS3D;
 using OpenTK;
-using OpenTK.Graphics.OpenGL;
 using WELRENEX.Models;
 using Xunit;
 using Color = System.Drawing.Color;
@@ -41,17 +40,17 @@ namespace WELRENEX.Tests
                 Assert.Equal(new[] { false, false, true, true }, MF1.CND1._Nodes.Select(n => n.InViewN));
                 Assert.False(MF1.CBD1._Beams[1].beamSelectionsts);
                 // B1, its end marker and the labels of B1 and N1 are gone; B2 is drawn.
-                Assert.DoesNotContain(Pixels(mid1, 3), Drawn);
-                Assert.DoesNotContain(Pixels(end1, 3), Drawn);
-                Assert.DoesNotContain(Pixels(mid1, 3, 8, 7), Drawn);
-                Assert.DoesNotContain(Pixels(n1, 4, 14, 14), Drawn);
-                Assert.Contains(Pixels(mid2, 3), Drawn);
+                Assert.DoesNotContain(TestApp.Pixels(mid1, 3), TestApp.Drawn);
+                Assert.DoesNotContain(TestApp.Pixels(end1, 3), TestApp.Drawn);
+                Assert.DoesNotContain(TestApp.Pixels(mid1, 3, 8, 7), TestApp.Drawn);
+                Assert.DoesNotContain(TestApp.Pixels(n1, 4, 14, 14), TestApp.Drawn);
+                Assert.Contains(TestApp.Pixels(mid2, 3), TestApp.Drawn);
 
                 TestApp.Menu("View", "Display Whole Structure");
                 Assert.False(MF1._viewselecteddata);
                 Assert.All(MF1.CND1._Nodes, n => Assert.True(n.InViewN));
-                Assert.Contains(Pixels(mid1, 3), Drawn);
-                Assert.Contains(Pixels(n1, 4, 14, 14), Drawn);
+                Assert.Contains(TestApp.Pixels(mid1, 3), TestApp.Drawn);
+                Assert.Contains(TestApp.Pixels(n1, 4, 14, 14), TestApp.Drawn);
             }
             finally
             {
@@ -79,26 +78,26 @@ namespace WELRENEX.Tests
             Vector3 start = new Vector3(0, 0.3f, 0), end = new Vector3(0, 3.7f, 0), release = new Vector3(0, 0.2f, 0), quarter = new Vector3(0, 1, 0);
 
             TestApp.Menu("Display", "Display Beam Ends", "Show");
-            Assert.Contains(Pixels(start, 4), Green);
-            Assert.Contains(Pixels(end, 4), Blue);
+            Assert.Contains(TestApp.Pixels(start, 4), Green);
+            Assert.Contains(TestApp.Pixels(end, 4), Blue);
             TestApp.Menu("Display", "Display Beam Ends", "Hide");
-            Assert.DoesNotContain(Pixels(start, 4), Green);
+            Assert.DoesNotContain(TestApp.Pixels(start, 4), Green);
 
             TestApp.Menu("Display", "Beam Releases", "Show");
-            Assert.Contains(Pixels(release, 3), Green);
+            Assert.Contains(TestApp.Pixels(release, 3), Green);
             TestApp.Menu("Display", "Beam Releases", "Hide");
-            Assert.DoesNotContain(Pixels(release, 3), Green);
+            Assert.DoesNotContain(TestApp.Pixels(release, 3), Green);
 
             TestApp.Menu("Display", "Beam Offsets", "Show");
-            Assert.Contains(Pixels(release, 3), Magenta);
+            Assert.Contains(TestApp.Pixels(release, 3), Magenta);
             TestApp.Menu("Display", "Beam Offsets", "Hide");
-            Assert.DoesNotContain(Pixels(release, 3), Magenta);
+            Assert.DoesNotContain(TestApp.Pixels(release, 3), Magenta);
 
             // The beta is written a quarter along the beam, to the right of it.
             TestApp.Menu("Display", "Beam Beta", "Show");
-            Assert.Contains(Pixels(quarter, 4, 8, 7), Blue);
+            Assert.Contains(TestApp.Pixels(quarter, 4, 8, 7), Blue);
             TestApp.Menu("Display", "Beam Beta", "Hide");
-            Assert.DoesNotContain(Pixels(quarter, 4, 8, 7), Blue);
+            Assert.DoesNotContain(TestApp.Pixels(quarter, 4, 8, 7), Blue);
             TestApp.UI(() => MF1.CV1.MProjvolsize());
         }
 
@@ -114,11 +113,11 @@ namespace WELRENEX.Tests
             Vector3 edge = new Vector3(2, 0, 0);
             try
             {
-                Assert.Contains(Pixels(edge, 2), Drawn);
+                Assert.Contains(TestApp.Pixels(edge, 2), TestApp.Drawn);
                 TestApp.Menu("Display", "IFC Status", "Hide");
-                Assert.DoesNotContain(Pixels(edge, 2), Drawn);
+                Assert.DoesNotContain(TestApp.Pixels(edge, 2), TestApp.Drawn);
                 TestApp.Menu("Display", "IFC Status", "Show");
-                Assert.Contains(Pixels(edge, 2), Drawn);
+                Assert.Contains(TestApp.Pixels(edge, 2), TestApp.Drawn);
             }
             finally
             {
@@ -137,7 +136,7 @@ namespace WELRENEX.Tests
             Assert.Equal(2 + 3, stair.Count);
 
             TestApp.Menu("Select", "Stairs");
-            ClickAt(Mid(stair[3]));
+            TestApp.ClickAt(Mid(stair[3]));
             Assert.All(stair, b => Assert.True(b.beamSelectionsts));
             Assert.False(MF1.CBD1._Beams[0].beamSelectionsts);
             Assert.Equal(stair.Select(b => b.Beamname), MF1.CBD1.CBS1._Selectedbeams);
@@ -173,7 +172,7 @@ namespace WELRENEX.Tests
             Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 0, 4));
             Assert.Contains("Select Peripheral Points.", TestApp.Message(() => TestApp.Item("Geometry", "Plate").PerformClick()));
             foreach (int i in new[] { 0, 1, 2, 0 })
-                ClickAt(MF1.CND1._Nodes[i].Coordinates);
+                TestApp.ClickAt(MF1.CND1._Nodes[i].Coordinates);
             TestApp.Frames();
             Assert.Single(MF1.CP1.Plates);
             Assert.DoesNotContain(MF1.CND1._Nodes, n => n.Selectionsts);
@@ -191,9 +190,9 @@ namespace WELRENEX.Tests
             TestApp.Menu("Edit", "Copy", "Beam");
             var f = TestApp.Open<Form113>();
             TestApp.UI(() => { Ctl<RadioButton>(f, "rbRefTarget").Checked = true; Ctl<Button>(f, "btnReference").PerformClick(); });
-            Assert.Contains("Reference node", TestApp.Message(() => ClickAt(MF1.CND1._Nodes[0].Coordinates)));
+            Assert.Contains("Reference node", TestApp.Message(() => TestApp.ClickAt(MF1.CND1._Nodes[0].Coordinates)));
             TestApp.UI(() => Ctl<Button>(f, "btnTarget").PerformClick());
-            Assert.Contains("Target node", TestApp.Message(() => ClickAt(MF1.CND1._Nodes[2].Coordinates)));
+            Assert.Contains("Target node", TestApp.Message(() => TestApp.ClickAt(MF1.CND1._Nodes[2].Coordinates)));
             TestApp.UI(() => Ctl<Button>(f, "btnCopy").PerformClick());
             TestApp.WaitFor(() => MF1.CBD1._Beams.Count == 2);
             Assert.Contains("Selected node not found", TestApp.Message(() => TestApp.Item("Edit", "Delete", "Node").PerformClick()));
@@ -232,18 +231,6 @@ namespace WELRENEX.Tests
 
         static Vector3 Mid(CBeamData ABeam) => (ABeam.Startcord + ABeam.Endcord) / 2;
 
-        static Vector2 Screen(Vector3 AWorld)
-        {
-            var p = Vector3.Project(AWorld, 0, 0, MF1.Vpw, MF1.Vph, 0f, 1f, MF1.MVP);
-            return new Vector2(p.X, MF1.Vph - p.Y);
-        }
-
-        static void ClickAt(Vector3 AWorld)
-        {
-            var s = Screen(AWorld);
-            TestApp.Click((float)Math.Round(s.X), (float)Math.Round(s.Y));
-        }
-
         /// <summary>True when the render thread draws a frame within 5 s.</summary>
         static bool Drawing()
         {
@@ -254,35 +241,6 @@ namespace WELRENEX.Tests
             MF1.MW.RenderFrame -= drawn;
             return result;
         }
-
-        /// <summary>
-        /// Window pixels within ARadius of the screen point of AWorld moved by (ADx, ADy), read on
-        /// the render thread just after a frame was drawn.
-        /// </summary>
-        static List<Color> Pixels(Vector3 AWorld, int ARadius, int ADx = 0, int ADy = 0)
-        {
-            TestApp.Frames(2);
-            var s = Screen(AWorld);
-            int size = 2 * ARadius + 1;
-            var data = new byte[size * size * 4];
-            var done = new ManualResetEvent(false);
-            EventHandler<FrameEventArgs> read = null;
-            read = (o, e) =>
-            {
-                MF1.MW.RenderFrame -= read;
-                GL.ReadPixels((int)s.X + ADx - ARadius, MF1.Vph - 1 - ((int)s.Y + ADy) - ARadius, size, size, PixelFormat.Bgra, PixelType.UnsignedByte, data);
-                done.Set();
-            };
-            MF1.MW.RenderFrame += read;
-            Assert.True(done.WaitOne(5000));
-            var result = new List<Color>();
-            for (int i = 0; i < size * size; i++)
-                result.Add(Color.FromArgb(data[4 * i + 2], data[4 * i + 1], data[4 * i]));
-            return result;
-        }
-
-        /// <summary>A dark or strongly coloured pixel, not the white background or a pale fill.</summary>
-        static bool Drawn(Color AColor) => AColor.GetBrightness() < 0.6;
 
         static bool Green(Color AColor) => AColor.G > 100 && AColor.R < 60 && AColor.B < 60;
 
