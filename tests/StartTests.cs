@@ -102,6 +102,9 @@ namespace WELRENEX.Tests
                 TestApp.WaitFor(() => mf.MW != null && mf.MW != old && mf.MW.Exists);
                 Assert.Empty(mf.CND1._Nodes);
                 Assert.Equal("Structure", TestApp.UI(() => TestApp.Form._F102.TreeViewControl.Nodes[0].Text));
+                // Beam by clicks reads the Form105 that CMainframe and CAddbeam hold.
+                Assert.False(mf._F105.IsDisposed);
+                Assert.Same(mf._F105, mf.CAB1._F105);
             }
             // The new view draws frames.
             int frames = 0;

@@ -344,12 +344,12 @@ namespace COMPUTERGRAPHICS3D
         private void renderF(object o, EventArgs e)
         {
             // A queued model is applied at the start of a frame, on the thread running the window
-            // loop, before any drawing reads the node and beam lists; the reference is cleared
-            // afterwards so it is rebuilt only once.
-            if (_pendingRebuildModel != null)
+            // loop, before any drawing reads the node and beam lists; the reference is taken and
+            // cleared first, so it is rebuilt only once and a model queued meanwhile is kept.
+            var pending = System.Threading.Interlocked.Exchange(ref _pendingRebuildModel, null);
+            if (pending != null)
             {
-                RebuildFromModel(_pendingRebuildModel);
-                _pendingRebuildModel = null;
+                RebuildFromModel(pending);
             }
 
             // Each frame rebuilds projection and camera from current state before drawing, so
@@ -1546,6 +1546,11 @@ namespace COMPUTERGRAPHICS3D
                 }
             }
 
+            // Counters continue from the loaded maxima, so the next copy does not repeat names.
+            CND1._nextID = CND1._Nodes.Select(n => n.ID).DefaultIfEmpty().Max();
+            CND1._nextNodeNo = CND1._Nodes.Select(n => n.Nodeno).DefaultIfEmpty().Max();
+            CBD1._nextID = CBD1._Beams.Select(b => b.ID).DefaultIfEmpty().Max();
+
             // The view gets the new node table before its volume is recalculated from those nodes.
             CV1.MReciveCND1(CND1, this);
 
@@ -1612,7 +1617,7 @@ namespace COMPUTERGRAPHICS3D
         public void MNodenodisplay()
         {
             CT1.BeginScreenText(MW.Width, MW.Height);
-            Font nodeFont = new Font("Arial", 20, FontStyle.Regular);
+            using Font nodeFont = new Font("Arial", 20, FontStyle.Regular);
             foreach (var node in CND1.MGetallnode())
             {
                 Vector3 worldPos = new Vector3(node.Coordinates);
@@ -1636,6 +1641,7 @@ namespace COMPUTERGRAPHICS3D
         public void MBeamnodisplay()
         {
             CT1.BeginScreenText(MW.Width, MW.Height);
+            using Font bestFont = new Font("Arial", 10, FontStyle.Regular);
             foreach (CBeamData beam in CBD1.MGetallbeam())
             {
                 // Get mid-point of beam
@@ -1650,12 +1656,11 @@ namespace COMPUTERGRAPHICS3D
 
                 // Projected y is flipped to a top-left origin for text placement.
                 Vector2 textPos = new Vector2(screenPos.X, Vph - screenPos.Y);
-                Font bestFont = new Font("Arial", 10, FontStyle.Regular);
                 CT1.MTextinput(beam.Beamname, bestFont, Color.Black, textPos.X, textPos.Y);
-                CT1.EndScreenText();
 
 
             }
+            CT1.EndScreenText();
         }
         //------------------------//
         public void MBeambetadisplay()

@@ -563,10 +563,11 @@ namespace COMPUTERGRAPHICS3D
         void MRenderframe(object o, EventArgs e)//The rendering Event
         {
 
-            if (_pendingRebuildModel != null)
+            // Taken and cleared first, so a model queued during the rebuild is kept for the next frame.
+            var pending = System.Threading.Interlocked.Exchange(ref _pendingRebuildModel, null);
+            if (pending != null)
             {
-                RebuildFromModel(_pendingRebuildModel);
-                _pendingRebuildModel = null;
+                RebuildFromModel(pending);
             }
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
             MProjsettings();
@@ -1861,7 +1862,7 @@ namespace COMPUTERGRAPHICS3D
         public void MNodenodisplay()
         {
             CT1.BeginScreenText(MW.Width, MW.Height);
-            Font font = new Font("Arial", 20, System.Drawing.FontStyle.Regular);
+            using Font font = new Font("Arial", 20, System.Drawing.FontStyle.Regular);
 
              IEnumerable<CNodeData> AllNodes = CND1.MGetallnode();//getallnode
 
@@ -1893,6 +1894,7 @@ namespace COMPUTERGRAPHICS3D
         {
             CT1.BeginScreenText(MW.Width, MW.Height);
             IEnumerable<CBeamData> AllBeam = CBD1.MGetallbeam();
+            using Font font = new Font("Arial", 10, System.Drawing.FontStyle.Regular);
 
             foreach (var beam in AllBeam)
             {
@@ -1910,7 +1912,7 @@ namespace COMPUTERGRAPHICS3D
                 Vector2 screenPos = new Vector2(midScreen.X, Vph - midScreen.Y);
 
                 // Draw the beam name at the midpoint of the beam
-                CT1.MTextinput(beam.Beamname,new Font("Arial", 10, System.Drawing.FontStyle.Regular), System.Drawing.Color.Black, screenPos.X, screenPos.Y);
+                CT1.MTextinput(beam.Beamname,font, System.Drawing.Color.Black, screenPos.X, screenPos.Y);
             }
             CT1.EndScreenText();
         }
@@ -1919,6 +1921,7 @@ namespace COMPUTERGRAPHICS3D
         {
             CT1.BeginScreenText(MW.Width, MW.Height);
             IEnumerable<CBeamData> AllBeam = CBD1.MGetallbeam();
+            using Font font = new Font("Arial", 10, System.Drawing.FontStyle.Regular);
 
             foreach (CBeamData beam in AllBeam)
             {
@@ -1926,7 +1929,7 @@ namespace COMPUTERGRAPHICS3D
                 // A quarter along the beam, so the beta does not cover the beam number at the midpoint.
                 Vector3 startLocation = beam.Startcord + (beam.Endcord - beam.Startcord) / 4;
                 Vector3 screen = Vector3.Project(startLocation, 0, 0, Vpw, Vph, 0.0f, 1.0f, MVP);
-                CT1.MTextinput(beam.BetaV, new Font("Arial", 10, System.Drawing.FontStyle.Regular), System.Drawing.Color.Blue, screen.X, Vph - screen.Y);
+                CT1.MTextinput(beam.BetaV, font, System.Drawing.Color.Blue, screen.X, Vph - screen.Y);
             }
             CT1.EndScreenText();
         }

@@ -166,11 +166,11 @@ namespace COMPUTERGRAPHICS3D
                 Vz1 = (vzmax + vzmin) / 2;
 
                 // The window width is twice the diagonal r√2, plus 5. With r = 25 that is about
-                // 75.7. The far plane reuses this width.
+                // 75.7. The far plane is twice this width, past the far model corner at 2r√3.
                 Cww = 2f * (float)Math.Sqrt(2.0 * maxRange * maxRange) + 5.0f;
                 Cwh = Cww;
                 Dnear = 0.1f;
-                Dfar = Cww;
+                Dfar = Cww * 2f;
             }
             else
             {
@@ -313,7 +313,7 @@ namespace COMPUTERGRAPHICS3D
             float len = _offset.Length;
             _offset.Normalize();
             _offset *= len;   // preserve zoom
-            V3up.Normalize();
+            V3up = V3up.Normalized();
 
             // Recompute eye
             V1eye = _target + _offset;

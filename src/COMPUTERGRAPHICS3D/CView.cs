@@ -343,7 +343,7 @@ namespace COMPUTERGRAPHICS3D
             float distance = _offset.Length;
             _offset.Normalize();
             _offset *= distance;
-            this.V3up.Normalize();
+            this.V3up = this.V3up.Normalized();
 
             this.V1eye = _target + _offset;
 

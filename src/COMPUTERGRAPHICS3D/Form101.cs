@@ -538,7 +538,7 @@ namespace COMPUTERGRAPHICS3D
         /// <summary>
         /// Rebuilds the windows for a new project. The render window, Form102 and Form105 are torn
         /// down, the model lists are emptied, and a new render thread starts with a fresh Form102.
-        /// Form107 is kept and reused.
+        /// A fresh Form105 goes to the holders of the old one. Form107 is kept and reused.
         /// </summary>
         public void ReloadProjectUI()
         {
@@ -561,8 +561,12 @@ namespace COMPUTERGRAPHICS3D
                 _F105.Close();
                 _F105.Dispose();
             }
-            // Re-initialize the Form102
+            // Re-initialize the Form102, and a new Form105 for the holders of the disposed one
             _F102 = new Form102(MF1);
+            _F105 = new Form105(MF1, _F118, _F124) { Name = "Form105" };
+            MF1._F105 = _F105;
+            MF1.CAB1.MInitialize(MF1, _F106, _F104, _F105);
+            MF1.CP1.MInitialize(MF1, _F105, _F125);
             MF1.CBD1.MInitialize(MF1, _F102);
             MF1.CEF1.MInitialize(MF1, _F102, _F105);
 
@@ -725,7 +729,7 @@ namespace COMPUTERGRAPHICS3D
 
         private void editorFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OpenFileDialog open = new OpenFileDialog();
+            using OpenFileDialog open = new OpenFileDialog();
             open.Filter = "STAAD Files (*.std)|*.std|All Files (*.*)|*.*";
             if (open.ShowDialog() == DialogResult.OK)
             {
@@ -784,6 +788,7 @@ namespace COMPUTERGRAPHICS3D
                 // tested against every beam. A selected node that no visible beam ends on is
                 // hidden.
                 nodes.InViewN = false; // Initially mark the node as not visible
+                nodes.Selectionsts = false; // The selection list is cleared below
                 foreach (var beam in MF1.CBD1._Beams)
                 {
                     if (beam.InViewB)
@@ -1044,7 +1049,7 @@ namespace COMPUTERGRAPHICS3D
 
         private void xLSToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveFileDialog save = new SaveFileDialog
+            using SaveFileDialog save = new SaveFileDialog
             {
                 InitialDirectory = @"C:",
                 Filter = "Excel files (*.xlsx)|*.xlsx",
@@ -1067,7 +1072,7 @@ namespace COMPUTERGRAPHICS3D
 
         private void IFCToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveFileDialog save = new SaveFileDialog
+            using SaveFileDialog save = new SaveFileDialog
             {
                 InitialDirectory = @"C:\MAIN SOFTWARE FILES\OTHERS",
                 Filter = "IFC files (*.ifc)|*.ifc",
