@@ -83,6 +83,34 @@ namespace WELRENEX.Tests
             Directory.Delete(path, true);
         }
 
+        /// <summary>
+        /// Runs end at column nodes and where the line changes, whatever order the pieces were
+        /// drawn in; a column whose X has a fourth decimal stays a column of its own.
+        /// </summary>
+        [Fact]
+        public void ExportAtop_CutsRunsAtColumnNodesAndLineChanges_InAnyDrawingOrder()
+        {
+            var n = new[] { ModelHelp.Node(1, 0, 0, 0), ModelHelp.Node(2, 0, 3, 0), ModelHelp.Node(3, 5.0004, 0, 0), ModelHelp.Node(4, 5.0004, 3, 0),
+                ModelHelp.Node(5, 10, 3, 0), ModelHelp.Node(6, 0, 3, 4), ModelHelp.Node(7, 20, 3, 0), ModelHelp.Node(8, 0, 3, 8),
+                ModelHelp.Node(9, 0, 6, 0), ModelHelp.Node(10, 20, 6, 0), ModelHelp.Node(11, 0, 6, 8) };
+            var b = new[] { ModelHelp.Beam(1, "0,0,0", "0,3,0"), ModelHelp.Beam(2, "5.0004,0,0", "5.0004,3,0"),
+                ModelHelp.Beam(4, "10,3,0", "20,3,0"), ModelHelp.Beam(3, "0,3,0", "10,3,0"), ModelHelp.Beam(5, "0,6,0", "20,6,0"),
+                ModelHelp.Beam(7, "0,3,4", "0,3,8"), ModelHelp.Beam(6, "0,3,0", "0,3,4"), ModelHelp.Beam(8, "0,6,0", "0,6,8") };
+            ModelHelp.Open(ModelHelp.Model(n, b));
+            string path = Path.Combine(Path.GetTempPath(), "welrenex-file-" + Path.GetRandomFileName());
+            Atop(path);
+            using (var wb = new XLWorkbook(Path.Combine(path, "Atop.xlsx")))
+            {
+                var ws = wb.Worksheet("MemberData");
+                string Row(int r, params int[] c) => string.Join(" ", c.Select(i => ws.Cell(r, i).GetString()));
+                Assert.Equal(new[] { "B1 1 2", "B2 3 4" }, Enumerable.Range(2, 2).Select(r => Row(r, 10, 11, 12)));
+                Assert.Equal(new[] { "10 3 2 5", "10 4 5 7", "20 5 9 10", "4 6 2 6", "4 7 6 8", "8 8 9 11" },
+                    Enumerable.Range(2, 6).Select(r => Row(r, 23, 25, 27, 29)));
+            }
+            TestApp.UI(() => MF1.CFS1.CloseCurrentProject());
+            Directory.Delete(path, true);
+        }
+
         [Fact]
         public void ExportAtop_KeepsBracingReleasesAndTheProjectTarget()
         {

@@ -60,6 +60,11 @@ namespace WELRENEX.Tests
             Assert.Equal(5, s1.Max(v => v.X), 3);
             Assert.Equal(0.3, s1.Max(v => v.Y) - s1.Min(v => v.Y), 3);
             Assert.Equal(0.15, s1.Max(v => v.Z) - s1.Min(v => v.Z), 3);
+            // The S2 beam is a round bar 0.3 across (D is its diameter).
+            var s2 = model.Elements[1].Mesh.Vertices;
+            Assert.Equal(0.3, s2.Max(v => v.Z) - s2.Min(v => v.Z), 2);
+            // Every element keeps its own GlobalId.
+            Assert.Equal(6, model.Elements.Select(e => e.GlobalId).Where(g => g != System.Guid.Empty).Distinct().Count());
             // The last beam sits 8 m along z; the plate lies at y 3 with its thickness about it.
             var s5 = model.Elements[4].Mesh.Vertices;
             Assert.Equal(8, (s5.Min(v => v.Z) + s5.Max(v => v.Z)) / 2, 3);

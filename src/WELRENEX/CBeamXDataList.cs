@@ -86,11 +86,11 @@ namespace WELRENEX
             }
             foreach (var item in uniqueYZ)
             {
-                // Members keep their _BeamListX order within a line and are not sorted by X. The
-                // CID numbering below relies on this list order.
+                // Members are sorted by X within a line. The CID numbering below relies on this
+                // list order.
                 foreach (var beam in _BeamListX.Where(c =>
                     Math.Abs(c.UY - item.Item1) < 0.0001f &&
-                      Math.Abs(c.UZ - item.Item2) < 0.0001f).ToList())
+                      Math.Abs(c.UZ - item.Item2) < 0.0001f).OrderBy(c => c.ColFirstNodeCoordinates.X).ToList())
                 {
                     _ArrangedBeamXList.Add(new CMembersList2
                     {
@@ -127,16 +127,16 @@ namespace WELRENEX
                 }
             }
 
-            // Force end release 1 where the next member's Z differs
+            // Force end release 1 where the next member's Y or Z differs
             for (int i = 0; i < _ArrangedBeamXList.Count; i++)
             {
                 var current = _ArrangedBeamXList[i];
                 var next = (i < _ArrangedBeamXList.Count - 1) ? _ArrangedBeamXList[i + 1] : null;
 
                 // Compares against the next member in list order, which may belong to a different
-                // Y-Z line. Only the end Z values are compared, using exact float equality.
-                if (next != null && current.C2FinalEndRelease == 0 && next.C2LastNodeCoordinates.Z !=
-                   current.C2LastNodeCoordinates.Z)
+                // Y-Z line. The end Y and Z values are compared, using exact float equality.
+                if (next != null && current.C2FinalEndRelease == 0 && (next.C2LastNodeCoordinates.Z !=
+                   current.C2LastNodeCoordinates.Z || next.C2LastNodeCoordinates.Y != current.C2LastNodeCoordinates.Y))
                 {
                     current.C2FinalEndRelease = 1;
                 }
@@ -206,9 +206,13 @@ namespace WELRENEX
 
                 int row = 2; // starting row
 
-                // Each table is written from row 2 into its own fixed block of columns, but cells
-                // below a shorter new table are not cleared. Columns 97 and 114 to 117 are left
-                // untouched.
+                // Each table is written from row 2 into its own fixed block of columns, cleared
+                // first so no rows of a longer earlier export stay below a shorter new table.
+                // Columns 97 and 114 to 117 are left untouched.
+                int lastRow = Math.Max(2, memberWs.LastRowUsed()?.RowNumber() ?? 2);
+                memberWs.Range(2, 80, lastRow, 96).Clear(XLClearOptions.Contents);
+                memberWs.Range(2, 98, lastRow, 113).Clear(XLClearOptions.Contents);
+                memberWs.Range(2, 118, lastRow, 131).Clear(XLClearOptions.Contents);
                 foreach (var item in _BeamListX)
                 {
                     memberWs.Cell(row, 80).Value = item.ColBeamNumber;

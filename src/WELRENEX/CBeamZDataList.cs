@@ -103,10 +103,10 @@ namespace WELRENEX
             foreach (var item in uniqueXY)
             {
                 // The outer loop follows uniqueXY order, so the arranged list groups pieces by
-                // plan position. Inside each position, pieces keep their order from _BeamListZ.
+                // plan position. Inside each position, pieces are sorted by their bottom Z.
                 foreach (var c in _BeamListZ.Where(c => Math.Abs(c.UX - item.Item1) < 0.0001f
                      && Math.Abs(c.UY - item.Item2) < 0.0001f)
-                    .ToList())
+                    .OrderBy(c => c.ColFirstNodeCoordinates.Z).ToList())
                 {
                     _ArrangedBeamZList.Add(new CMembersList2
                     {
@@ -155,8 +155,9 @@ namespace WELRENEX
                 // Check if C2FinalEndRelease is still 0
                 if (currentBeam.C2FinalEndRelease == 0)
                 {
-                    // The last beam, or a next beam at another X position, ends the column
-                    if (nextBeam == null || nextBeam.C2LastNodeCoordinates.X != currentBeam.C2LastNodeCoordinates.X)
+                    // The last beam, or a next beam at another X or Y position, ends the column
+                    if (nextBeam == null || nextBeam.C2LastNodeCoordinates.X != currentBeam.C2LastNodeCoordinates.X
+                        || nextBeam.C2LastNodeCoordinates.Y != currentBeam.C2LastNodeCoordinates.Y)
                     {
                         // Set FinalEndRelease to 1
                         currentBeam.C2FinalEndRelease = 1;
@@ -167,10 +168,9 @@ namespace WELRENEX
             // Set C2CID using required conditionality
             cidCounter = 1;
             // Run IDs depend on list order: pieces of one plan position sit together in
-            // _ArrangedBeamZList, in _BeamListZ order, and a new ID starts after every piece whose
+            // _ArrangedBeamZList, bottom to top, and a new ID starts after every piece whose
             // end release is 1. Example: three stacked pieces with end releases 0, 0, 1 all get ID
-            // 1, and the next piece gets ID 2. If the pieces are not listed bottom to top, a run
-            // can be cut at the wrong place.
+            // 1, and the next piece gets ID 2.
             foreach (var beam in _ArrangedBeamZList)
             {
                 beam.C2CID = cidCounter; // Set the current CID
@@ -277,14 +277,19 @@ namespace WELRENEX
 
         /// <summary>
         /// Opens an existing workbook and needs a sheet named "MemberData". Each list is written
-        /// from row 2 into its own fixed column block. Rows below a shorter new list are not
-        /// cleared, so values from an earlier, longer export stay in place.
+        /// from row 2 into its own fixed column block, cleared first, so no values of an earlier,
+        /// longer export stay below a shorter new list.
         /// </summary>
         public void ExportZDataToExcel(string filePath)
         {
             using (var workbook = new XLWorkbook(filePath))
             {
                 var worksheet = workbook.Worksheet("MemberData");
+                int lastRow = Math.Max(2, worksheet.LastRowUsed()?.RowNumber() ?? 2);
+                worksheet.Range(2, 136, lastRow, 152).Clear(XLClearOptions.Contents);
+                worksheet.Range(2, 154, lastRow, 169).Clear(XLClearOptions.Contents);
+                worksheet.Range(2, 174, lastRow, 187).Clear(XLClearOptions.Contents);
+                worksheet.Range(2, 192, lastRow, 205).Clear(XLClearOptions.Contents);
 
                 // Write Filtered Collected data starting from specified column and row 2
                 int row = 2;  // Start from row 2

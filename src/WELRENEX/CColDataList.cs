@@ -36,6 +36,7 @@ namespace WELRENEX
         public List<CMembersList3> _FinalColumnList = new List<CMembersList3>();
         public void CollectColnodeData()
         {
+            _ColNodes.Clear();
             var targetGroup = _MF1.CG1._GroupList
                 .FirstOrDefault(x => x.Groupname == "Col_Nodes");
 
@@ -62,14 +63,15 @@ namespace WELRENEX
             // Split nodenames by comma, trim whitespace and add them
             foreach (var nodeString in targetGroup.Nodenames.Split(new[] { ',' }))
             {
-                // Empty entries, for example from a trailing comma, are kept as empty names. This
-                // list is not cleared, so a second call appends to it.
+                // Empty entries, for example from a trailing comma, are kept as empty names. The
+                // list is cleared first, so a second call does not append to it.
                 _ColNodes.Add(new CGroupE { ColNodes = nodeString.Trim() });
             }
         }
 
         public void CollectNodeData()
         {
+            _nodeData.Clear();
             foreach (var node in _MF1.CND1._Nodes)
             {
                 CNodeE tempNode = new CNodeE
@@ -81,10 +83,11 @@ namespace WELRENEX
             }
         }
         /// <summary>
-        /// This appends without clearing, and ExportToExcel appends the same releases again.
+        /// Rebuilt on every call; ExportToExcel rebuilds it the same way.
         /// </summary>
         public void CollectBeamReleaseData()
         {
+            _ReleasesData.Clear();
             foreach (var beam in _MF1.CBD1._Beams)
             {
                 if (beam.StartReleases || beam.EndReleases)
@@ -217,12 +220,13 @@ namespace WELRENEX
             #region Step 3: Assign UX & UZ and Arrange Members in Sorted Order
             foreach (var col in _MemberList)
             {
-                // Keys come from rounding, so a member whose X sits just under 0.0005 from the key
-                // still matches. If nothing matches, the default tuple gives UX and UZ of 0, which
-                // would file the member under the position (0, 0).
+                // Keys come from rounding, and X and Z are rounded the same way here, so a member
+                // whose X sits just under 0.0005 from the key still matches. If nothing matches,
+                // the default tuple gives UX and UZ of 0, which would file the member under the
+                // position (0, 0).
                 var match = uniqueXZ.FirstOrDefault(u =>
-                        Math.Abs(u.X - col.ColFirstNodeCoordinates.X) < 0.0001f &&
-                        Math.Abs(u.Z - col.ColFirstNodeCoordinates.Z) < 0.0001f);
+                        Math.Abs(u.X - (float)Math.Round(col.ColFirstNodeCoordinates.X, 3)) < 0.0001f &&
+                        Math.Abs(u.Z - (float)Math.Round(col.ColFirstNodeCoordinates.Z, 3)) < 0.0001f);
 
                 col.UX = match.X;
                 col.UZ = match.Z;
@@ -345,6 +349,7 @@ namespace WELRENEX
                 endreleaserow = 2;
                 // Columns 6 and 7 fill on their own, so a start release and an end release on the
                 // same row may belong to different beams.
+                _ReleasesData.Clear();
                 foreach (var beam in _MF1.CBD1._Beams)
                 {
                     var release = new CReleasesE();

@@ -112,8 +112,10 @@ namespace WELRENEX
             using (var wb = new XLWorkbook(filepath))
             {
                 var ws = wb.Worksheet("MemberData");
-                // Row 1 is left as it is for the template's headers.
+                // Row 1 is left as it is for the template's headers; the member columns are
+                // cleared from row 2 down first.
                 int row = 2;
+                ws.Range(2, 210, System.Math.Max(2, ws.LastRowUsed()?.RowNumber() ?? 2), 228).Clear(XLClearOptions.Contents);
                 foreach (var mem in _Members)
                 {
                     ws.Cell(row, 210).Value = mem.MemBeamNumber;
@@ -135,8 +137,6 @@ namespace WELRENEX
                     ws.Cell(row, 226).Value = mem.MemTF;
                     ws.Cell(row, 227).Value = mem.MemTW;
                     ws.Cell(row, 228).Value = mem.MemCID;                    
-                    // Rows left over from a longer earlier export are not cleared, so they stay
-                    // below the new data.
                     row++;
                 }
                 wb.Save();

@@ -101,9 +101,10 @@ namespace WELRENEX
             {
                 var sheet = workbook.Worksheet("MemberData");
 
-                // Rows start at 2 and row 1 is never written. Only rows 2 to Count+1 are written,
-                // so any cells below keep their earlier contents.
+                // Rows start at 2 and row 1 is never written. Columns 210 to 228 are cleared from
+                // row 2 down first, so no rows of a longer earlier export stay below.
                 int CurrentRow = 2;
+                sheet.Range(2, 210, System.Math.Max(2, sheet.LastRowUsed()?.RowNumber() ?? 2), 228).Clear(XLClearOptions.Contents);
 
                 foreach (var member in _Members)
                 {

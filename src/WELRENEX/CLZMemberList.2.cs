@@ -71,8 +71,7 @@ namespace WELRENEX
                 });
             }
 
-            // Z groups do not copy C3CID, so their CID stays 0 and cannot be told apart by CID
-            // from each other.
+            // Z groups copy C3CID as the X groups do.
             foreach (var FinalBeamZ in _MF1.CBZL1._FinalBeamZList)
             {
                 var matchingBeams = _MF1.CBZL1._ArrangedBeamZList
@@ -83,6 +82,7 @@ namespace WELRENEX
 
                 _LZList.Add(new CLZMemberList
                 {
+                    CID = FinalBeamZ.C3CID,
                     LZ = "LZ",
                     Lenght = FinalBeamZ.C3BeamLength,
                     DJ1 = "DJ1",

@@ -67,6 +67,7 @@ namespace WELRENEX
                                         .Select(x => x.C2BeamNumber.Replace("B", "")));
                 _LZList.Add(new CLZMemberList
                 {
+                    CID = FinalBeamZ.C3CID,
                     LZ = "LZ",
                     Lenght = FinalBeamZ.C3BeamLength,
                     DJ1 = "DJ1",

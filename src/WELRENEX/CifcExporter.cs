@@ -163,9 +163,8 @@ namespace WELRENEX
                     {
                         // CIRCULAR
                         p.ProfileType = IfcProfileTypeEnum.AREA;
-                        // The depth value is used as the radius, so the circle's diameter is twice
-                        // the depth.
-                        p.Radius = beamDepth;
+                        // The depth is the circle's diameter.
+                        p.Radius = beamDepth / 2;
                     });
             }
 

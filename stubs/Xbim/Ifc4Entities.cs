@@ -1,6 +1,8 @@
 // Part of a stand-in replacement for the Xbim toolkit (not the real library) used by WELRENEX's IFC export/import.
 // Each concrete class lists its IFC4 attributes in file order; attributes with no property are written as $.
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using Xbim.Common;
 using Xbim.Ifc;
 using Xbim.Ifc4.GeometricConstraintResource;
@@ -268,5 +270,29 @@ namespace Xbim.Ifc4.MeasureResource
         public IfcUnitEnum UnitType { get; set; }
         public IfcSIPrefix? Prefix { get; set; }
         public IfcSIUnitName Name { get; set; }
+    }
+}
+
+namespace Xbim.Ifc4.UtilityResource
+{
+    public struct IfcGloballyUniqueId
+    {
+        /// <summary>
+        /// The Guid of a 22-digit IFC GlobalId: the first digit holds the top 2 bits, each other
+        /// digit 6 more; the 16 bytes are in the order the Guid's text shows them.
+        /// </summary>
+        public static Guid ConvertFromBase64(string base64StrId)
+        {
+            var bytes = new byte[16];
+            int bit = 0;
+            for (int d = 0; d < 22; d++)
+            {
+                int value = StepWriter.GlobalIdDigits.IndexOf(base64StrId[d]);
+                if (value < 0) throw new FormatException("Not an IFC GlobalId: " + base64StrId);
+                for (int k = d == 0 ? 1 : 5; k >= 0; k--, bit++)
+                    bytes[bit >> 3] |= (byte)((value >> k & 1) << (7 - (bit & 7)));
+            }
+            return new Guid(string.Concat(bytes.Select(b => b.ToString("x2"))));
+        }
     }
 }

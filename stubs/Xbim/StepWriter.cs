@@ -12,7 +12,7 @@ namespace Xbim.Ifc
     /// <summary>Writes a model as ISO 10303-21 text, one entity per line in label order.</summary>
     internal static class StepWriter
     {
-        private const string GlobalIdDigits = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_$";
+        internal const string GlobalIdDigits = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_$";
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
         /// <summary>A random 128-bit number as 22 IFC base-64 digits; the first digit carries the top 2 bits.</summary>

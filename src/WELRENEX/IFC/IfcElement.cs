@@ -12,7 +12,7 @@ namespace WELRENEX.IFC
         /// </summary>
         public int EntityLabel { get; set; }
         /// <summary>
-        /// The importer leaves this as the empty Guid when the IFC GlobalId does not parse.
+        /// The IFC GlobalId, decoded from its 22-digit form by the importer.
         /// </summary>
         public Guid GlobalId { get; set; }
         public string Name { get; set; }

@@ -4,6 +4,7 @@ using Xbim.Common.Geometry;
 using Xbim.Common.XbimExtensions;
 using Xbim.Ifc;
 using Xbim.Ifc4.Interfaces;
+using Xbim.Ifc4.UtilityResource;
 using Xbim.ModelGeometry.Scene;
 using OpenTK;
 
@@ -38,7 +39,7 @@ namespace WELRENEX.IFC
                             EntityLabel = product.EntityLabel,
                             Name = product.Name?.ToString() ?? string.Empty,
                             Type = product.ExpressType.Type.Name,
-                            GlobalId = Guid.TryParse(product.GlobalId, out var g) ? g : default
+                            GlobalId = IfcGloballyUniqueId.ConvertFromBase64(product.GlobalId)
                         };
 
                         var shape = geomReader.ShapeGeometry(shapeInstance.ShapeGeometryLabel);
