@@ -136,6 +136,8 @@ namespace WELRENEX.Tests
             string[] names = mf.CBD1._Beams.Select(b => b.Beamname).ToArray();
             Vector3[] Of(int ABeam) => v.Where(x => x.VertexName.StartsWith(names[ABeam] + "-V")).Select(x => x.GlobalCoordinate).ToArray();
 
+            // Rectangle: depth D along Y, width Bf along Z.
+            Extents(Of(0), -0.15f, 0.15f, -0.1f, 0.1f);
             // Circle: 24 points round each end, radius D/2.
             var circle = Of(1);
             Assert.Equal(48, circle.Length);

@@ -155,6 +155,8 @@ namespace WELRENEX.Tests
             Assert.Equal((new Vector3(5, 0, 0), new Vector3(5, 3, -0.25f)), (b[1].Startcord, b[1].Endcord));
             Assert.Equal(new[] { false, true }, b.Select(x => x.StartReleases));
             Assert.Equal(new[] { true, true }, b.Select(x => x.EndReleases));
+            // The release markers show, 5% in from the released ends.
+            Assert.Contains(TestApp.Pixels(new Vector3(5, 0.15f, -0.0125f), 3), c => c.G > 100 && c.R < 60 && c.B < 60);
             Assert.Equal(2, MF1.CBD1._nextID);
             Assert.Equal("Yes", MF1._stsAddNode);
             Assert.Equal(3, TestApp.UI(() => MF1.Gfn.dataGridView1.Rows.Count - (MF1.Gfn.dataGridView1.AllowUserToAddRows ? 1 : 0)));

@@ -169,16 +169,30 @@ namespace WELRENEX.Tests
         [Fact]
         public void GeometryPlate_TheOutlineNodesAreNotLeftSelectedForDelete()
         {
-            Model(new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 0, 4));
-            Assert.Contains("Select Peripheral Points.", TestApp.Message(() => TestApp.Item("Geometry", "Plate").PerformClick()));
-            foreach (int i in new[] { 0, 1, 2, 0 })
-                TestApp.ClickAt(MF1.CND1._Nodes[i].Coordinates);
-            TestApp.Frames();
+            // The first three outline nodes lie on one line (an edge with a midpoint node).
+            Model(new Vector3(0, 0, 0), new Vector3(2, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 0, 4));
+            Plate(0, 1, 2, 3, 0);
             Assert.Single(MF1.CP1.Plates);
             Assert.DoesNotContain(MF1.CND1._Nodes, n => n.Selectionsts);
+            // The plate is drawn: its pale blue fill shows inside the outline.
+            Assert.Contains(TestApp.Pixels(new Vector3(3, 0, 1), 6), c => c.B > c.R + 10 && c.R > 100);
             // Delete > Node finds nothing selected, so the plate keeps its nodes.
             Assert.Contains("Selected node not found", TestApp.Message(() => TestApp.Item("Edit", "Delete", "Node").PerformClick()));
-            Assert.Equal(3, MF1.CND1._Nodes.Count);
+            Assert.Equal(4, MF1.CND1._Nodes.Count);
+
+            // A plate drawn after an earlier one was deleted takes a name no plate has.
+            Plate(0, 2, 3, 0);
+            TestApp.UI(() => MF1.CP1.MDeletePlate("P1"));
+            Plate(0, 2, 3, 0);
+            Assert.Equal(new[] { "P2", "P3" }, MF1.CP1.Plates.Select(p => p.PlateNo));
+        }
+
+        static void Plate(params int[] ANodes)
+        {
+            Assert.Contains("Select Peripheral Points.", TestApp.Message(() => TestApp.Item("Geometry", "Plate").PerformClick()));
+            foreach (int i in ANodes)
+                TestApp.ClickAt(MF1.CND1._Nodes[i].Coordinates);
+            TestApp.Frames();
         }
 
         [Fact]

@@ -204,8 +204,6 @@ namespace WELRENEX
             // Node selection is cleared before the node check below runs, yet the nodes' own
             // Selectionsts flags are what is read.
             ACND.CNS1._Selectednodes.Clear(); //To Clear the existing data
-            if (ClearSelectionEnabled)
-                ClearPreviousSelection(ACBD);
             var selectedNodes = ACND._Nodes.Where(n => n.Selectionsts).ToList(); // only one node true 
             float referenceLevel = 0f;
             const float tolerance = 0.001f;
@@ -222,11 +220,12 @@ namespace WELRENEX
             }
             else if (selectedNodes.Count > 1)
             {
-                // Returns before any beam is touched. Any previous-selection clear above has
-                // already happened.
+                // Returns before any beam is touched, the previous selection included.
                 MessageBox.Show("Please select exactly ONE node or none.");
                 return;
             }
+            if (ClearSelectionEnabled)
+                ClearPreviousSelection(ACBD);
             foreach (var bm in ACBD._Beams)
             {
                 if (_MF1._viewselecteddata == false || bm.InViewB == true)

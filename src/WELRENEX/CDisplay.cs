@@ -53,6 +53,7 @@ namespace WELRENEX
 
                 Vector3 dir = end - start;
                 float totalLength = dir.Length;
+                if (totalLength <= float.Epsilon) continue;
                 Vector3 unit = dir / totalLength;
 
                 float releaseLength = totalLength * 0.15f; // 15% on each side
@@ -109,7 +110,8 @@ namespace WELRENEX
 
         /// <summary>
         /// Adds markers 5% in from each flagged end, e.g. 1 unit in on a length-20 beam. Points are
-        /// appended without clearing, so repeated calls accumulate.
+        /// appended without clearing, so repeated calls accumulate. The release display is
+        /// switched on.
         /// </summary>
         public void MReleasePointsforEditorFile(Vector3 A, Vector3 B, bool start, bool end)
         {
@@ -134,7 +136,7 @@ namespace WELRENEX
                 _MF1.CD1.ReleaseNodes.Add(P2);
             }
 
-            _MF1._showReleasePoints = false;
+            _MF1._showReleasePoints = true;
 
         }
 

@@ -82,9 +82,8 @@ namespace WELRENEX
                 risernode.Add(new Vector3(x1, y1, nodestart.Z));
             }
 
-            // The top point uses the absolute Height as Y and 0 as Z, not values relative to the
-            // start node.
-            Vector3 Rlast = new Vector3((nodestart.X + (stair.TreadWidth * stair.RiserNo)), stair.Height, 0);
+            // The top point is Height above the start node, at its Z.
+            Vector3 Rlast = new Vector3((nodestart.X + (stair.TreadWidth * stair.RiserNo)), nodestart.Y + stair.Height, nodestart.Z);
             Vector3 newRlast = RotateStairPointAboutYAxis(Rlast, nodestart, betaAngle);
             Vector3 ClearWidthVector = new Vector3(0, 0, stair.ClearWidth);
             Vector3 newRlast2 = RotateStairPointAboutYAxis(Rlast, nodestart, betaAngle);

@@ -332,6 +332,7 @@ namespace WELRENEX
         public void OpenProject(string filePath)
         {
             _currentProject = Path.GetDirectoryName(filePath);
+            _projectName = Path.GetFileNameWithoutExtension(filePath);
             string json = System.IO.File.ReadAllText(filePath);
 
             var loadedModel = System.Text.Json.JsonSerializer

@@ -58,7 +58,7 @@ namespace WELRENEX
                 {
                     var newPlate = new CPlateData
                     {
-                        PlateNo = $"P{Plates.Count + 1}",
+                        PlateNo = $"P{Plates.Select(p => int.TryParse(p.PlateNo.Substring(1), out int n) ? n : 0).DefaultIfEmpty().Max() + 1}",
                         Nodes = new List<CNodeData>(CurrentPoints),
                         Thickness = this.Thickness
                     };
@@ -117,8 +117,10 @@ namespace WELRENEX
                 var p1 = points[1].Coordinates;
                 var p2 = points[2].Coordinates;
 
-                // Calculate normal
+                // Calculate normal; with the first three points on one line, the next point off it
                 Vector3 normal = Vector3.Cross(p1 - p0, p2 - p0);
+                for (int k = 3; normal.LengthSquared < 1e-12f && k < points.Count; k++)
+                    normal = Vector3.Cross(p1 - p0, points[k].Coordinates - p0);
                 normal.Normalize();
 
                 // Offset along the normal to create top/bottom faces

@@ -61,11 +61,11 @@ namespace WELRENEX
             {
                 if (CurrentPoints.Count >= 3)
                 {
-                    // The name follows the count: with two plates already in the list, the new
-                    // plate is "P3".
+                    // The name takes the number after the highest in the list: with P2 and P3 left
+                    // after P1 was deleted, the new plate is "P4".
                     var plate = new CPlateData
                     {
-                        PlateNo = string.Format("P{0}", Plates.Count + 1),
+                        PlateNo = string.Format("P{0}", Plates.Select(p => int.TryParse(p.PlateNo.Substring(1), out int n) ? n : 0).DefaultIfEmpty().Max() + 1),
                         Nodes = new List<CNodeData>(CurrentPoints),
                         Thickness = this.Thickness
                     };
@@ -148,9 +148,12 @@ namespace WELRENEX
                 Vector3 v1 = nodes[1].Coordinates;
                 Vector3 v2 = nodes[2].Coordinates;
 
-                // The normal comes only from the first three nodes, so its side follows their
-                // winding order.
+                // The normal comes from the first three nodes, so its side follows their winding
+                // order. When they lie on one line, the next node off that line takes the third's
+                // place.
                 Vector3 normal = Vector3.Cross(v1 - v0, v2 - v0);
+                for (int k = 3; normal.LengthSquared < 1e-12f && k < nodes.Count; k++)
+                    normal = Vector3.Cross(v1 - v0, nodes[k].Coordinates - v0);
                 normal.Normalize();
 
                 // OffsetFactor is in thicknesses. With Thickness 0.005 and OffsetFactor 0, the

@@ -20,6 +20,8 @@ namespace WELRENEX
 
         public void MDrawRecSection()
         {
+            // Light model and materials set below are put back by the PopAttrib at the end.
+            GL.PushAttrib(AttribMask.LightingBit);
             // --- Save current state ---
             bool oldLighting = GL.IsEnabled(EnableCap.Lighting);
             // These flags are read before anything is changed, so the finally block can put
@@ -160,8 +162,8 @@ namespace WELRENEX
             float xStart = -length * 0.5f;  // local X at start
             float xEnd = length * 0.5f;  // local X at end
 
-            float hy = halfB * 0.5f;
-            float hz = halfD * 0.5f;
+            float hy = halfD * 0.5f;
+            float hz = halfB * 0.5f;
 
             // The polygon mode is set per beam and is not saved or restored here.
             if (_MF1._drawWireframe)
@@ -169,7 +171,7 @@ namespace WELRENEX
             else
                 GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Fill);
 
-            MDrawBox(xStart, xEnd, hy /* y half height */, hz /* z half depth */, localStartOffset, localEndOffset);
+            MDrawBox(xStart, xEnd, hy /* y half height */, hz /* z half width */, localStartOffset, localEndOffset);
         }
 
         private void MDrawBox(float xMin, float xMax, float hy, float hz, Vector3 localStartOffset, Vector3 localEndOffset)

@@ -22,6 +22,8 @@ namespace WELRENEX
 
         public void MDrawRecSection()
         {
+            // Light model and materials set below are put back by the PopAttrib at the end.
+            GL.PushAttrib(AttribMask.LightingBit);
 
             // The earlier states are captured so the finally block switches off only what was off
             // before.
@@ -188,9 +190,9 @@ namespace WELRENEX
                 GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Fill);
             }
 
-            // halfWidth goes in as hy and halfDepth as hz, so bf spans local Y and d spans local
+            // halfDepth goes in as hy and halfWidth as hz, so d spans local Y and bf spans local
             // Z.
-            MDrawBox(xMin, xMax, halfWidth, halfDepth, localStartOffset, localEndOffset, beam, X, Y, Z, midpoint, beta);
+            MDrawBox(xMin, xMax, halfDepth, halfWidth, localStartOffset, localEndOffset, beam, X, Y, Z, midpoint, beta);
         }
 
         private void MDrawBox(
