@@ -682,7 +682,7 @@ namespace COMPUTERGRAPHICS3D
             }
             if (CBD1.CBS1.Isbeamselect == "Yes")
             {
-                // NEW: Always clear previous beam selection at start, when selecting new
+                // Always clear previous beam selection at start, when selecting new
                 if (CBD1.CBS1.ClearSelectionEnabled)
                 {
                     switch (CBD1.CBS1._Methodselected)
@@ -1376,7 +1376,7 @@ namespace COMPUTERGRAPHICS3D
                 RectEndY = e.Y;
                 CV1.MCalculateScreenCo();
 
-                // NEW: Clear selection before new rectangle select (if enabled)
+                // Clear selection before new rectangle select (if enabled)
                 if (CBD1.CBS1.ClearSelectionEnabled)
                 {
                     CBD1.CBS1.ClearPreviousSelection(CBD1);

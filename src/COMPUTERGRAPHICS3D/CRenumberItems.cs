@@ -42,7 +42,7 @@ namespace COMPUTERGRAPHICS3D
             // The list is replaced by the sorted copy, so list position now matches Nodeno.
             _MF1.CND1._Nodes = sortedNodes;
             _MF1.Gfn.MPrintnodelist();   // refresh node list
-            // ✅ now update beams
+            // now update beams
             var nodeMap = new Dictionary<Vector3, int>();
             foreach (var n in sortedNodes)
             {

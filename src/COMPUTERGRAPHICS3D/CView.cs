@@ -117,7 +117,7 @@ namespace COMPUTERGRAPHICS3D
         /// </summary>
         public void MProjvolsize()
         {
-            // ✅ Bounding box across nodes + IFC
+            // Bounding box across nodes + IFC
             var MinX = float.MaxValue; var MaxX = float.MinValue;
             var MinY = float.MaxValue; var MaxY = float.MinValue;
             var MinZ = float.MaxValue; var MaxZ = float.MinValue;
@@ -140,7 +140,7 @@ namespace COMPUTERGRAPHICS3D
                 }
             }
 
-            // ✅ Collect geometry from all IFC elements
+            // Collect geometry from all IFC elements
             if (_MF1._currentIfcModel?.Elements != null)
             {
                 foreach (var element in _MF1._currentIfcModel.Elements)
@@ -347,7 +347,7 @@ namespace COMPUTERGRAPHICS3D
 
             this.V1eye = _target + _offset;
 
-            // ✅ Sync camera params used by gluLookAt
+            // Sync camera params used by gluLookAt
             Cx = this.V1eye.X;
             Cy = this.V1eye.Y;
             Cz = this.V1eye.Z;
