@@ -259,7 +259,7 @@ namespace COMPUTERGRAPHICS3D
                     var screenVec = Vector3.Project(item.GlobalCoordinate, 0, 0, _MF1.Vpw, _MF1.Vph, 0.0f, 1.0f, _MF1.MVP);
 
                     // Update preview/screen coords so selection projects remain current
-                    item.VScoords = new Vector3(screenVec.X, (float)_MF1.Vph - screenVec.Y, screenVec.Z);
+                    item.VScoords = new Vector3(screenVec.X, _MF1.Vph - screenVec.Y, screenVec.Z);
                 }
                 _MF1.Gfn.MPrintnodelist();
                 _MF1.CND1.MGetallnode();
