@@ -1629,32 +1629,32 @@ namespace COMPUTERGRAPHICS3D
                     }
                 }
 
-                Vector3 sc2 = beam.Startcord, ec2 = beam.Endcord;
-                Vector3 st2 = new Vector3(0, 0, 0), et2 = new Vector3(0, 0, 0);
-                bool st__2 = false, et__2 = false;
+                Vector3 sc = beam.Startcord, ec = beam.Endcord;
+                Vector3 st = new Vector3(0, 0, 0), et = new Vector3(0, 0, 0);
+                bool stFound = false, etFound = false;
 
                 // Beam ends are matched to nodes whose coordinates lie within 0.001 (squared
                 // distance 1e-6). A beam with an end that matches no node can never be hit by this
                 // test.
                 foreach (var node in CND1._Nodes)
                 {
-                    if (!st__2 && (node.Coordinates - sc2).LengthSquared < 1e-6f)
+                    if (!stFound && (node.Coordinates - sc).LengthSquared < 1e-6f)
                     {
-                        st2 = node.Scoords;
-                        st__2 = true;
+                        st = node.Scoords;
+                        stFound = true;
                     }
-                    if (!et__2 && (node.Coordinates - ec2).LengthSquared < 1e-6f)
+                    if (!etFound && (node.Coordinates - ec).LengthSquared < 1e-6f)
                     {
-                        et2 = node.Scoords;
-                        et__2 = true;
+                        et = node.Scoords;
+                        etFound = true;
                     }
-                    if (st__2 && et__2) break;
+                    if (stFound && etFound) break;
                 }
-                if (st__2 && et__2)
+                if (stFound && etFound)
                 {
-                    double d1 = Math.Sqrt(Math.Pow(st2.X - MX, 2) + Math.Pow(st2.Y - MY, 2));
-                    double d2 = Math.Sqrt(Math.Pow(MX - et2.X, 2) + Math.Pow(MY - et2.Y, 2));
-                    double lineLength = Math.Sqrt(Math.Pow(st2.X - et2.X, 2) + Math.Pow(st2.Y - et2.Y, 2));
+                    double d1 = Math.Sqrt(Math.Pow(st.X - MX, 2) + Math.Pow(st.Y - MY, 2));
+                    double d2 = Math.Sqrt(Math.Pow(MX - et.X, 2) + Math.Pow(MY - et.Y, 2));
+                    double lineLength = Math.Sqrt(Math.Pow(st.X - et.X, 2) + Math.Pow(st.Y - et.Y, 2));
                     if (Math.Abs(lineLength - d1 - d2) <= margin)
                     {
                         selectedbeam = beam.Beamname;
@@ -1755,23 +1755,23 @@ namespace COMPUTERGRAPHICS3D
             {
                 Vector3 sc = beam.Startcord, ec = beam.Endcord;
                 Vector3 st = Vector3.Zero, et = Vector3.Zero;
-                bool st__ = false, et__ = false;
+                bool stFound = false, etFound = false;
 
                 foreach (var node in CND1._Nodes)
                 {
-                    if (!st__ && (node.Coordinates - sc).LengthSquared < 1e-6f)
+                    if (!stFound && (node.Coordinates - sc).LengthSquared < 1e-6f)
                     {
                         st = node.Scoords;
-                        st__ = true;
+                        stFound = true;
                     }
-                    if (!et__ && (node.Coordinates - ec).LengthSquared < 1e-6f)
+                    if (!etFound && (node.Coordinates - ec).LengthSquared < 1e-6f)
                     {
                         et = node.Scoords;
-                        et__ = true;
+                        etFound = true;
                     }
-                    if (st__ && et__) break;
+                    if (stFound && etFound) break;
                 }
-                if (st__ && et__)
+                if (stFound && etFound)
                 {
                     // Point-to-segment test in screen space
                     if (IsPointOnBeam(AMX, AMY, st, et, margin))
