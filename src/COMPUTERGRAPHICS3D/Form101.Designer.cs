@@ -15,7 +15,7 @@ namespace COMPUTERGRAPHICS3D
 
         private void InitializeComponent()
         {
-            this.addToolStripMenuItem = new System.Windows.Forms.MenuStrip();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -108,23 +108,23 @@ namespace COMPUTERGRAPHICS3D
             this.editToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.onToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.offToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.addToolStripMenuItem.SuspendLayout();
+            this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // addToolStripMenuItem
+            // menuStrip1
             // 
-            this.addToolStripMenuItem.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
             this.editToolStripMenuItem,
             this.view1ToolStripMenuItem,
             this.addToolStripMenuItem1,
             this.displayToolStripMenuItem,
             this.selectToolStripMenuItem});
-            this.addToolStripMenuItem.Location = new System.Drawing.Point(0, 0);
-            this.addToolStripMenuItem.Name = "addToolStripMenuItem";
-            this.addToolStripMenuItem.Size = new System.Drawing.Size(1584, 24);
-            this.addToolStripMenuItem.TabIndex = 1;
-            this.addToolStripMenuItem.Text = "Add";
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(1584, 24);
+            this.menuStrip1.TabIndex = 1;
+            this.menuStrip1.Text = "Add";
             // 
             // fileToolStripMenuItem
             // 
@@ -895,20 +895,20 @@ namespace COMPUTERGRAPHICS3D
             this.Controls.Add(this.lblX);
             this.Controls.Add(this.lblworld);
             this.Controls.Add(this.lblscreen);
-            this.Controls.Add(this.addToolStripMenuItem);
+            this.Controls.Add(this.menuStrip1);
             this.Name = "Form101";
             this.Text = "Form101";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form101_FormClosed);
             this.Load += new System.EventHandler(this.Form101_Load);
             this.Resize += new System.EventHandler(this.Form101_Resize);
-            this.addToolStripMenuItem.ResumeLayout(false);
-            this.addToolStripMenuItem.PerformLayout();
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
         }
 
-        private System.Windows.Forms.MenuStrip addToolStripMenuItem;
+        private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem addToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem nodeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem lineToolStripMenuItem;
