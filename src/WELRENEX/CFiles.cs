@@ -47,13 +47,13 @@ namespace WELRENEX
 
             try
             {
-                // STEP 1: Ensure the OUTPUT folder exists
+                // Ensure the OUTPUT folder exists
                 if (!Directory.Exists(location))
                 {
                     Directory.CreateDirectory(location);
                 }
 
-                // STEP 2: Create the project folder "INSIDE" the selected location
+                // Create the project folder "INSIDE" the selected location
                 // Example: location = "C:\OUTPUT", projectname = "NIS" -> "C:\OUTPUT\NIS"
                 string projectFolderPath = Path.Combine(location, projectname);
 
@@ -62,7 +62,7 @@ namespace WELRENEX
                     Directory.CreateDirectory(projectFolderPath);
                 }
 
-                // STEP 3: Set the global variable so MSaveCurrrentProject knows where to go
+                // Set the global variable so MSaveCurrrentProject knows where to go
                 _currentProject = projectFolderPath;
                 _projectName = projectname;
 
@@ -250,7 +250,6 @@ namespace WELRENEX
             {
                 CNodeD nod = new CNodeD();
 
-                // ✅ STRUCTURE
                 nod.ID = row.ID;
                 nod.SITE = row.Site;
                 nod.ZONE = row.Zone;

@@ -75,7 +75,7 @@ namespace WELRENEX
             finally
             {
 
-                // 🔄 Restore previous state
+                // Restore previous state
                 if (!wasLightingEnabled)
                     GL.Disable(EnableCap.Lighting);
                 if (!wasLight0Enabled)
@@ -114,7 +114,7 @@ namespace WELRENEX
             if (length < 0.0001f)
                 return; // Degenerate beam
 
-            // Step 1: Compute orthonormal frame
+            // Compute orthonormal frame
             Vector3 X = Vector3.Normalize(direction); // Beam axis
             Vector3 up = new Vector3(0, 1, 0);
             // Near world Y (|dot| > 0.999) the cross product with Y shrinks to zero, so world Z is
@@ -127,13 +127,13 @@ namespace WELRENEX
             Vector3 Z = Vector3.Normalize(Vector3.Cross(X, up));
             Vector3 Y = Vector3.Normalize(Vector3.Cross(Z, X));
 
-            // Step 2: Translate to midpoint
+            // Translate to midpoint
             Vector3 midpoint = (actualStart + actualEnd) / 2f;
 
             // Push a matrix to not affect the global state
             GL.PushMatrix();
 
-            // Step 3: Apply the transformation matrix (translation, rotation)
+            // Apply the transformation matrix (translation, rotation)
             GL.Translate(midpoint);
             // Each row is one local axis, so local (1,0,0) is sent along X once multiplied onto
             // the GL matrix.
@@ -148,7 +148,7 @@ namespace WELRENEX
             // Apply beta rotation (around the local X axis)
             GL.Rotate(beta, 1, 0, 0);  // Beta rotation around the x-axis (local)
 
-            // Step 4: Draw the rectangle around the new axis orientation
+            // Draw the rectangle around the new axis orientation
 
             float a = 0.6f; // Alpha (transparency) of the material
 
@@ -169,11 +169,11 @@ namespace WELRENEX
 
         private void DrawRectangle(CBeamData beam, float length, float d, float bf, Vector3 localStartOffset, Vector3 localEndOffset, Vector3 X, Vector3 Y, Vector3 Z, Vector3 midpoint, float beta)
         {
-            // Step 1: Convert dimensions from mm to meters
+            // Convert dimensions from mm to meters
             float depth = d / 1000f;     // web height (local Y)
             float width = bf / 1000f;    // flange width (local Z)
 
-            // Step 2: Calculate half lengths (you're rendering centered at origin)
+            // Calculate half lengths (you're rendering centered at origin)
             float xMin = -length * 0.5f;
             float xMax = +length * 0.5f;
             float halfWidth = width * 0.5f;
