@@ -41,9 +41,9 @@ namespace WELRENEX
             // Names are split on commas, trimmed and deduplicated without regard to case, but only
             // within this input; a name already in _Selectedbeams is added again if it appears
             // here.
-            var namess = inputname.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries)
+            var names = inputname.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries)
                        .Select(n => n.Trim()).Distinct(System.StringComparer.OrdinalIgnoreCase).ToList();
-            _Selectedbeams.AddRange(namess);
+            _Selectedbeams.AddRange(names);
             Isbeamselect = "Yes";
         }
         public void MUnselectbeams(string inputname)
@@ -156,11 +156,11 @@ namespace WELRENEX
                         // Widens the rectangle by half a unit on each side, so an end lying
                         // exactly on the rubber-band edge still counts. For example, with minX 100
                         // a point at 99.6 is inside.
-                        const float vec = 0.5f;
-                        bool isStartInside = scoStartNode.X >= minX - vec && scoStartNode.X <= maxX + vec &&
-                                     scoStartNode.Y >= minY - vec && scoStartNode.Y <= maxY + vec;
-                        bool isEndInside = scoEndNode.X >= minX - vec && scoEndNode.X <= maxX + vec &&
-                                   scoEndNode.Y >= minY - vec && scoEndNode.Y <= maxY + vec;
+                        const float margin = 0.5f;
+                        bool isStartInside = scoStartNode.X >= minX - margin && scoStartNode.X <= maxX + margin &&
+                                     scoStartNode.Y >= minY - margin && scoStartNode.Y <= maxY + margin;
+                        bool isEndInside = scoEndNode.X >= minX - margin && scoEndNode.X <= maxX + margin &&
+                                   scoEndNode.Y >= minY - margin && scoEndNode.Y <= maxY + margin;
                         // Beams that are already selected are not added to the name list again
                         // here.
                         if (isStartInside && isEndInside && bm.beamSelectionsts == false)

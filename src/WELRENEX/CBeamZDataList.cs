@@ -126,22 +126,22 @@ namespace WELRENEX
             }
 
             // Set FinalRelease on nodes based on Nodal Data
-            foreach (var combine in _ArrangedBeamZList)
+            foreach (var member in _ArrangedBeamZList)
             {
                 // This scan sets a release to 1 and never back to 0, so a piece whose end touches
                 // a node in _ColNodes always ends or starts a run there, whatever release it had.
                 // A node name that still fails to parse after "N" is removed is skipped.
                 foreach (var node in _MF1.CCDL1._ColNodes)
                 {
-                    if (int.TryParse(node.ColNodes.Replace("N", "").Trim(), out int N2))
+                    if (int.TryParse(node.ColNodes.Replace("N", "").Trim(), out int nodeNumber))
                     {
                         // Match first node to the nodes matchup
-                        if (N2 == combine.C2FirstNode)
-                            combine.C2FinalStartRelease = 1;
+                        if (nodeNumber == member.C2FirstNode)
+                            member.C2FinalStartRelease = 1;
 
                         // Match last node to the nodes matchup
-                        if (N2 == combine.C2LastNode)
-                            combine.C2FinalEndRelease = 1;
+                        if (nodeNumber == member.C2LastNode)
+                            member.C2FinalEndRelease = 1;
                     }
                 }
             }

@@ -94,11 +94,11 @@ namespace WELRENEX
                 sheet.RangeUsed().Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
                 sheet.RangeUsed().Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
 
-                var headerRow = sheet.RangeUsed();
-                if (headerRow != null)
+                var usedRange = sheet.RangeUsed();
+                if (usedRange != null)
                 {
-                    headerRow.Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
-                    headerRow.Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
+                    usedRange.Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
+                    usedRange.Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 }
                 // Auto-fit the data columns
                 sheet.Columns("B:R").AdjustToContents();

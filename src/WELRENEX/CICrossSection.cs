@@ -319,15 +319,15 @@ namespace WELRENEX
                 _MF1.CVD1.MStoreVertex(beam, v7, X, Y, Z, midpoint, beta);
 
                 // Retrieve actual names for final faces
-                var verts12 = _MF1.CVD1.ProfileVertexData;
-                string name0 = verts12[startIndex + 0].VertexName;
-                string name1 = verts12[startIndex + 1].VertexName;
-                string name2 = verts12[startIndex + 2].VertexName;
-                string name3 = verts12[startIndex + 3].VertexName;
-                string name4 = verts12[startIndex + 4].VertexName;
-                string name5 = verts12[startIndex + 5].VertexName;
-                string name6 = verts12[startIndex + 6].VertexName;
-                string name7 = verts12[startIndex + 7].VertexName;
+                var stored = _MF1.CVD1.ProfileVertexData;
+                string name0 = stored[startIndex + 0].VertexName;
+                string name1 = stored[startIndex + 1].VertexName;
+                string name2 = stored[startIndex + 2].VertexName;
+                string name3 = stored[startIndex + 3].VertexName;
+                string name4 = stored[startIndex + 4].VertexName;
+                string name5 = stored[startIndex + 5].VertexName;
+                string name6 = stored[startIndex + 6].VertexName;
+                string name7 = stored[startIndex + 7].VertexName;
 
                 // Add faces using real names
                 _MF1.CFC1.AddFace(beam, name0, name1, name2, name3); // Start
