@@ -89,9 +89,9 @@ namespace WELRENEX
             Vector3 widthDirection = new Vector3(-(float)Math.Sin(betaRad), 0f, (float)Math.Cos(betaRad));
             Vector3 verticalDirection = new Vector3(0f, 1f, 0f);
             // For example, a Height of 3 with 10 risers gives 0.3 per riser.
-            float riserHeight = stair.Height / (float)stair.RiserNo;
+            float riserHeight = stair.Height / stair.RiserNo;
             // For example, a TreadWidth of 0.25 with 10 risers gives a horizontal run of 2.5.
-            float totalTreadLength = stair.TreadWidth * (float)stair.RiserNo;
+            float totalTreadLength = stair.TreadWidth * stair.RiserNo;
             // Converts millimetres to metres. For example, a SectionD of 300 gives 0.15 and a
             // ClearGap of 50 gives 0.05, so each stringer is offset by 0.10.
             float halfWidth = (stair.SectionD / 2f) / 1000f;
@@ -151,10 +151,10 @@ namespace WELRENEX
             {
                 // Each tread sits mid-way along its going. With a TreadWidth of 0.25, tread 0 is
                 // centred at 0.125.
-                float centerX = (float)((double)i + 0.5) * stair.TreadWidth;
+                float centerX = (float)(i + 0.5) * stair.TreadWidth;
                 // Tread i sits at height i*riserHeight. The first tread is at the start level, and
                 // the last is one riser below stairEndPoint.
-                float verticalOffset = (float)i * riserHeight;
+                float verticalOffset = i * riserHeight;
                 Vector3 treadCenter = startPoint + treadDirection * centerX + verticalDirection * verticalOffset;
                 Vector3 treadRight = treadCenter + widthDirection * stair.ClearWidth;
                 CNodeData treadLeftNode = GetOrCreateNode(treadCenter, startNode);
