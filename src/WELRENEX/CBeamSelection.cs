@@ -49,11 +49,10 @@ namespace WELRENEX
         public void MUnselectbeams(string inputname)
         {
             _MF1._stsSelectBeamPoint = "No";
-            List<string> SelectedBeamsDC = new List<string>();
-            SelectedBeamsDC = inputname.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(n => n.Trim()).ToList();
+            var names = inputname.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(n => n.Trim()).ToList();
             // Replaces the previous unselect list instead of adding to it, and keeps duplicates
             // and case as typed.
-            _Unselectedbeams = SelectedBeamsDC;
+            _Unselectedbeams = names;
             Isbeamselect = "Yes";
         }
         public void MSelectallbeams()

@@ -74,12 +74,11 @@ namespace WELRENEX
             _nodeData.Clear();
             foreach (var node in _MF1.CND1._Nodes)
             {
-                CNodeE tempNode = new CNodeE
+                _nodeData.Add(new CNodeE
                 {
                     NodeNumber = node.Nodeno,
                     Coordinates = node.Coordinates
-                };
-                _nodeData.Add(tempNode);
+                });
             }
         }
         /// <summary>

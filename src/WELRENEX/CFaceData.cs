@@ -42,7 +42,7 @@ namespace WELRENEX
             _MF1.CVD1.FaceDataList.Add(new CFaceData
             {
                 BeamName = beam.Beamname,
-                FaceName = string.Format($"Face {Faceno}"),
+                FaceName = $"Face {Faceno}",
                 ShapeType = _MF1.CFC1.GetShapeType(beam.ProfileType),
                 Vertices = new List<string> { v1, v2, v3, v4 }
             });
