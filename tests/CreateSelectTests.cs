@@ -336,6 +336,12 @@ namespace WELRENEX.Tests
             Assert.Equal(2 + 3, MF1.CBD1._Beams.Count(b => b.StaircaseName == "SC 1"));
             Assert.Empty(MF1.CND1.CNS1._Selectednodes);
             Assert.False(nodes[1].Selectionsts);
+            // A tread lies flat: its drawn corners span the thickness in height and the tread width along the going (+X).
+            string tread = MF1.CBD1._Beams.Last(b => b.StaircaseName == "SC 1").Beamname;
+            Vector3[] corners = null;
+            TestApp.WaitFor(() => (corners = TestApp.UI(() => MF1.CVD1.ProfileVertexData.Where(v => v.VertexName.StartsWith(tread + "-V")).Select(v => v.GlobalCoordinate).ToArray())).Length == 8);
+            Assert.Equal(0.02, corners.Max(p => p.Y) - corners.Min(p => p.Y), 3);
+            Assert.Equal(0.25, corners.Max(p => p.X) - corners.Min(p => p.X), 3);
         }
 
         [Fact]

@@ -159,7 +159,7 @@ namespace WELRENEX
                     _MF1.CAB1.CreateBeam(
                         RiserNode1,
                         RiserNode2,
-                        "", "", "", "90",
+                        "", "", "", "",
                         Vector3.Zero,
                         Vector3.Zero,
                         Vector3.Zero,

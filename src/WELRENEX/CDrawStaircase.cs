@@ -166,7 +166,7 @@ namespace WELRENEX
                 if (treadLeftNode != null && treadRightNode != null)
                 {
                     int beamCountTread = this._MF1.CBD1._Beams.Count;
-                    this._MF1.CAB1.CreateBeam(treadLeftNode, treadRightNode, "", "", "", "90", Vector3.Zero, Vector3.Zero, Vector3.Zero, Vector3.Zero);
+                    this._MF1.CAB1.CreateBeam(treadLeftNode, treadRightNode, "", "", "", "", Vector3.Zero, Vector3.Zero, Vector3.Zero, Vector3.Zero);
                     if (this._MF1.CBD1._Beams.Count > beamCountTread)
                     {
                         CBeamData treadBeam = this._MF1.CBD1._Beams[this._MF1.CBD1._Beams.Count - 1];
